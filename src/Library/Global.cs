@@ -9,6 +9,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
 using ToolsLibrary.util;
+using TradeInterface.Zenvovel.ISSUE;
+using TradeLibrary.Zenvovel;
 
 namespace TradeClientApp.Zenvovel.ISSUE.Library
 {
@@ -41,6 +43,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public static string FirmID = string.Empty;
         public static string MarketID = string.Empty;
         public static Hashtable MarketHT = new Hashtable();
+        /// <summary>
+        /// 交易服务器
+        /// </summary>
+        public static ITradeLibrary TradeLibrary;
         public static DateTime ServerTime = DateTime.Now;
         public static DateTime IdleStartTime = DateTime.Now;
         #endregion
@@ -127,6 +133,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             for (int i = 0; i < TimeFlagStrArr.Length; i++) TimeFlagStrArr[i] = ToTraditionalChinese(TimeFlagStrArr[i]);
             for (int i = 0; i < CloseModeStrArr.Length; i++) CloseModeStrArr[i] = ToTraditionalChinese(CloseModeStrArr[i]);
             LoadCustomList();
+            if (TradeLibrary == null)
+            {
+                TradeLibrary = new TradeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"));
+            }
         }
 
         /// <summary>
