@@ -7,8 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
-using TradeClientApp.Zenvovel.ISSUE.Library.Virtual;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
 using TradeClientApp.Zenvovel.ISSUE.Operator;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
@@ -1223,6 +1222,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			else
 			{
 				e.DrawDefault = true;
+				// Setting BackColor repaints the node, so it is set only when it differs; under Mono
+				// setting it on every draw repaints without end.
+				if (e.Node.BackColor != Color.FromArgb(0xeb,0xf3,0xf6))
 				e.Node.BackColor = Color.FromArgb(0xeb,0xf3,0xf6);
 			}
 		}
@@ -1681,7 +1683,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.AutoScroll = true;
-			this.AutoSize = true;
+			// Not AutoSize: under Mono an AutoSize form keeps its designer size for docked children
+			// when the compact and restored layouts resize it.
+			this.AutoSize = false;
 			this.ClientSize = new System.Drawing.Size(942, 565);
 			this.Controls.Add(this.panelMain);
 			this.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));

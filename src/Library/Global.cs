@@ -97,11 +97,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         #endregion
 
         #region 显示文字与颜色
-        public static string[] BuySellStrArr = { "", "买入", "卖出" };
-        public static string[] OrderStatusStrArr = { "", "未成交", "部分成交", "全部成交", "已撤单" };
-        public static string[] SettleBasisStrArr = { "", "开仓", "平仓" };
-        public static string[] TimeFlagStrArr = { "优先平今", "优先平昨" };
-        public static string[] CloseModeStrArr = { "自动判断", "当日平仓", "指定价平仓" };
+        public static string[] BuySellStrArr;
+        public static string[] OrderStatusStrArr;
+        public static string[] SettleBasisStrArr;
+        public static string[] TimeFlagStrArr;
+        public static string[] CloseModeStrArr;
         public static Color RightColor = Color.Blue;
         public static Color ErrorColor = Color.Red;
         public static Color LightColor = Color.Green;
@@ -127,11 +127,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
                     HTConfig[item.Name] = item.InnerText;
                 }
             }
-            for (int i = 0; i < BuySellStrArr.Length; i++) BuySellStrArr[i] = ToTraditionalChinese(BuySellStrArr[i]);
-            for (int i = 0; i < OrderStatusStrArr.Length; i++) OrderStatusStrArr[i] = ToTraditionalChinese(OrderStatusStrArr[i]);
-            for (int i = 0; i < SettleBasisStrArr.Length; i++) SettleBasisStrArr[i] = ToTraditionalChinese(SettleBasisStrArr[i]);
-            for (int i = 0; i < TimeFlagStrArr.Length; i++) TimeFlagStrArr[i] = ToTraditionalChinese(TimeFlagStrArr[i]);
-            for (int i = 0; i < CloseModeStrArr.Length; i++) CloseModeStrArr[i] = ToTraditionalChinese(CloseModeStrArr[i]);
+            BuySellStrArr = ToTraditionalChinese(new string[] { "", "买入", "卖出" });
+            OrderStatusStrArr = ToTraditionalChinese(new string[] { "", "未成交", "部分成交", "全部成交", "已撤单" });
+            SettleBasisStrArr = ToTraditionalChinese(new string[] { "", "开仓", "平仓" });
+            TimeFlagStrArr = ToTraditionalChinese(new string[] { "优先平今", "优先平昨" });
+            CloseModeStrArr = ToTraditionalChinese(new string[] { "自动判断", "当日平仓", "指定价平仓" });
             LoadCustomList();
             if (TradeLibrary == null)
             {
@@ -202,6 +202,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             }
         }
         #endregion
+
+        private static string[] ToTraditionalChinese(string[] texts)
+        {
+            return Array.ConvertAll(texts, ToTraditionalChinese);
+        }
 
         /// <summary>
         /// "12.5%" → 12.5；无法解析时为 0

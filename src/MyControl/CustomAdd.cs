@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using TradeLib;
 using System.Xml;
 using System.Xml.Serialization;
 using TradeClientApp.Zenvovel.ISSUE.Library;

@@ -10,7 +10,6 @@ using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using ToolsLibrary.util;
-using ToolsLibrary.threadpool;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using TradeInterface.Zenvovel.ISSUE;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using TradeLibrary.Zenvovel;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using ToolsLibrary.util;
 using System.Text;

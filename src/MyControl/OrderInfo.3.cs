@@ -8,16 +8,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.TradeManager;
 using TradeInterface.Zenvovel.ISSUE;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using TradeTools;
 using ToolsLibrary.util;
-using TradeClientApp.Zenvovel.ISSUE.Forms;
-using TradeClientApp.Zenvovel.ISSUE.methodtool;
-using TradeInterface.Zenvovel.ISSUE.GTModel;
 using System.Diagnostics;
-using TradeClientApp.Zenvovel.ISSUE.ToExcel;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

@@ -1,9 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectMarketDepth;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
-using TradeClientApp.Zenvovel.ISSUE.Library.Interface;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

@@ -10,8 +10,6 @@ using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using OwnDrawControl.Zenvovel.Control.MyComboBox;
 using OwnDrawControl.Zenvovel.Control.MyNumericUpDown;
-using TradeClientApp.Zenvovel.ISSUE.Logic;
-using TradeInterface_ISSUE;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

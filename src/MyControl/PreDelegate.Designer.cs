@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectPreDelegate;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using ToolsLibrary.util;
@@ -300,7 +299,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     id = id.Remove(id.Length - 1);
                     string[] idCloumn = id.Split('_');
 
-                    result=XmlPreDelegate.DeleteXmlRows("id", idCloumn);
+                    result=Global.XmlPreDelegate.DeleteXmlRows("id", idCloumn);
 
                     if (result.Equals("true"))
                     {
@@ -516,7 +515,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             //删除已成功委托
             if (removeColumns.Count > 0)
             {
-                XmlPreDelegate.DeleteXmlRows("id", (string[])removeColumns.ToArray(typeof(string)));
+                Global.XmlPreDelegate.DeleteXmlRows("id", (string[])removeColumns.ToArray(typeof(string)));
                 this.operationManager.selectPreDelegate.QueryPreDelegateInfo(null);
             }
 

@@ -234,6 +234,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                     }
                     orderRequestVO.BillType = 0;
 
+                    // 市价委托：先列出对手方未成交委托，摘牌确定后才下单
+                    if (State == 4 || State == 5)
+                    {
+                        if (new AppointTrade(GetOrderInfo(), true).ShowDialog() == DialogResult.OK)
+                        {
+                            Order(orderRequestVO);
+                        }
+                        return;
+                    }
+
                     // The buy and sell branches build the same text and dialog. Only the resource
                     // labels chosen by the request side differ.
                     if (orderConfig.bySell == 1)  //买单提示 
