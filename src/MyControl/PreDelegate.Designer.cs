@@ -198,7 +198,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             newRow["AutoID"] = "2";
             dt.Rows.Add(newRow);
 
-            dgPreDelegate.Columns["AutoId"].Visible = false;
+            // The column was added above as "AutoID"; a grid that has not generated it for the bound
+            // table (Mono) has nothing to hide.
+            if (dgPreDelegate.Columns["AutoID"] != null)
+                dgPreDelegate.Columns["AutoID"].Visible = false;
         }
 
         #region 翻译

@@ -39,6 +39,7 @@ namespace TradeClientApp.Tests
             string message;
             Assert.True(Program.Logon("8001", "111111", "", out message), message);
             QuietSettings();
+            File.Delete(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
             Form = new MainForm();
             Tree = Get<TreeNodeChange>(Form, "treeNodeChange");
             OrderInfo = Tree.orderInfo;

@@ -257,7 +257,7 @@ namespace TradeClientApp.Tests
             Pump(300);
             Get<TextBox>(input, "InputBox").Text = "10";
             Get<Button>(input, "ConfirmBtn").PerformClick();
-            Assert.True(WaitFor(() => fx.LastOrder().Price == aio.Price && fx.LastOrder().Status == 3));
+            Assert.True(WaitFor(() => fx.LastOrder() != null && fx.LastOrder().Price == aio.Price && fx.LastOrder().Status == 3));
             input.Close();
             list.Close();
         }
