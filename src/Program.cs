@@ -25,11 +25,18 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 MessageBox.Show(Global.ToTraditionalChinese(message), Global.ToTraditionalChinese("登录失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            Application.Run(CreateMainForm());
+        }
+
+        /// <summary>
+        /// 主界面，宿主的角色：隐藏即最小化；精简/还原不需宿主处理
+        /// </summary>
+        public static MainForm CreateMainForm()
+        {
             MainForm mainForm = new MainForm();
-            // 宿主的角色：隐藏即最小化；精简/还原不需宿主处理
             mainForm.LockFormEvent += delegate { mainForm.WindowState = FormWindowState.Minimized; };
             mainForm.FloatFormEvent += delegate { };
-            Application.Run(mainForm);
+            return mainForm;
         }
 
         /// <summary>

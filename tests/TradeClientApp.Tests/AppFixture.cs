@@ -40,7 +40,7 @@ namespace TradeClientApp.Tests
             Assert.True(Program.Logon("8001", "111111", "", out message), message);
             QuietSettings();
             File.Delete(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
-            Form = new MainForm();
+            Form = Program.CreateMainForm();
             Tree = Get<TreeNodeChange>(Form, "treeNodeChange");
             OrderInfo = Tree.orderInfo;
             OrderInfo.setStatusStrip = delegate (string text, Color color, bool display) { Status = text; };

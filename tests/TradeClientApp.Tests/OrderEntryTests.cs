@@ -260,6 +260,7 @@ namespace TradeClientApp.Tests
             Assert.True(WaitFor(() => fx.LastOrder() != null && fx.LastOrder().Price == aio.Price && fx.LastOrder().Status == 3));
             input.Close();
             list.Close();
+            AppointTrade.infosStatic = null;
         }
 
         [Fact]
