@@ -29,6 +29,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             this.BtnClose.Text = "×";
             this.BtnClose.FlatStyle = FlatStyle.Flat;
             this.BtnClose.SetBounds(216, 2, 22, 20);
+            this.BtnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.BtnClose.Click += new EventHandler(BtnClose_Click);
             this.Controls.AddRange(new Control[] { labTitle, labContent, BtnClose });
             this.timerHide.Tick += new EventHandler(timerHide_Tick);
@@ -52,6 +53,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// </summary>
         public void Show(string title, string content, int timeToShow, int timeToStay, int timeToHide)
         {
+            this.Size = new Size(Math.Max(240, ContentRectangle.Right + 20), Math.Max(124, ContentRectangle.Bottom + 10));
             this.labTitle.Bounds = TitleRectangle;
             this.labContent.Bounds = ContentRectangle;
             this.labTitle.Text = title;

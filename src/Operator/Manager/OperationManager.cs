@@ -48,17 +48,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
         }
 
         /// <summary>
-        /// 委托、成交或撤单后刷新委托列表、撤单列表和资金；flag 为 true（刚下了新委托）时也刷新成交列表
+        /// 下单（flag 为 true）、成交或撤单（false）后刷新委托、撤单、成交、持仓汇总列表和资金
         /// </summary>
         public void RefreshOrderInfo(bool flag)
         {
             selectOrder.QueryAllOrderInfoLoad();
             selectOrder.QueryOrderInfoLoad();
+            selectTrade.QueryTradeInfoLoad();
+            selectHolding.oederQueryHoldingSum.QueryHoldingSumLoad();
             orderOperator.GetFundInfo();
-            if (flag)
-            {
-                selectTrade.QueryTradeInfoLoad();
-            }
         }
     }
 }
