@@ -215,7 +215,6 @@ namespace TradeLibrary.Zenvovel
                     return Fail(res, "");
                 if ((now - a.LogonAt.Value).TotalMinutes >= sessionMinutes)
                 {
-                    a.LogonAt = null;
                     return Fail(res, "会话已超时，请重新登录");
                 }
                 res.CurrentDate = now.ToString("yyyy-MM-dd");
