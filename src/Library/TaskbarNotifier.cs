@@ -66,11 +66,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             base.Show();
         }
 
-        public string Content
-        {
-            get { return this.labContent.Text; }
-        }
-
         private void timerHide_Tick(object sender, EventArgs e)
         {
             this.timerHide.Stop();

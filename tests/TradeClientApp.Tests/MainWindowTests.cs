@@ -153,7 +153,7 @@ namespace TradeClientApp.Tests
             Poll();
             TaskbarNotifier notifier = Get<TaskbarNotifier>(fx.Form, "Notifier");
             Assert.True(notifier.Visible);
-            Assert.Equal(second + "号委托(600001)成交100\n", notifier.Content);
+            Assert.Equal(second + "号委托(600001)成交100\n", Get<Label>(notifier, "labContent").Text);
             notifier.Hide();
         }
 

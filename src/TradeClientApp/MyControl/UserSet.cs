@@ -10,7 +10,7 @@ namespace TradeClientApp.MyControl
     /// </summary>
     public class UserSet : Form
     {
-        public SystemSet systemSet;
+        private SystemSet systemSet;
         private Button BtnOK;
         private Button BtnCancel;
 
