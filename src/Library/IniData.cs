@@ -39,35 +39,29 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         public IniData()
         {
             IniFile ini = new IniFile(Global.ConfigPath + "ISSUE_Trade.ini");
-            SelFormAutoRrefren = Tools.StrToDouble(Read(ini, "SelFormAutoRrefren", "5"));
-            LogDefaultPag = Tools.StrToInt(Read(ini, "LogDefaultPag", null), 0);
-            LockTime = Tools.StrToInt(Read(ini, "LockTime", null), 30);
-            TradeReturn = Tools.StrToInt(Read(ini, "TradeReturn", null), 0);
-            SuccessShowDialog = Tools.StrToBool(Read(ini, "SuccessShowDialog", null), true);
-            FailShowDialog = Tools.StrToBool(Read(ini, "FailShowDialog", null), false);
-            PopStay = Tools.StrToInt(Read(ini, "PopStay", null), 5);
-            ShowDialog = Tools.StrToInt(Read(ini, "ShowDialog", null), 0);
-            RevorkeConfirmYN = Tools.StrToInt(Read(ini, "RevorkeConfirmYN", null), 0);
-            CloseMode = Tools.StrToInt(Read(ini, "CloseMode", null), 1);
-            BillCountUp = Tools.StrToInt(Read(ini, "BillCountUp", null), 10000);
-            SetFocus = Tools.StrToInt(Read(ini, "SetFocus", null), 0);
-            BSFormSet = Tools.StrToInt(Read(ini, "BSFormSet", null), 0);
-            DelegateSucessConfirmYN = Tools.StrToInt(Read(ini, "DelegateSucessConfirmYN", null), 1);
-            CalculationBuyCountYN = Tools.StrToInt(Read(ini, "CalculationBuyCountYN", null), 0);
-            DefaultBuyPrice = Tools.StrToInt(Read(ini, "DefaultBuyPrice", null), 0);
-            DefaultSellPrice = Tools.StrToInt(Read(ini, "DefaultSellPrice", null), 0);
-            DefaultBuyCount = Tools.StrToInt(Read(ini, "DefaultBuyCount", null), 0);
-            DefaultSellCount = Tools.StrToInt(Read(ini, "DefaultSellCount", null), 0);
-            TabClearYN = Tools.StrToInt(Read(ini, "TabClearYN", null), 0);
-            DoubleSwith = Tools.StrToInt(Read(ini, "DoubleSwith", null), 1);
-            WrongCount = Tools.StrToInt(Read(ini, "WrongCount", null), 3);
+            SelFormAutoRrefren = Tools.StrToDouble(ini.IniReadValue("Set", "SelFormAutoRrefren") ?? "5");
+            LogDefaultPag = Tools.StrToInt(ini.IniReadValue("Set", "LogDefaultPag"), 0);
+            LockTime = Tools.StrToInt(ini.IniReadValue("Set", "LockTime"), 30);
+            TradeReturn = Tools.StrToInt(ini.IniReadValue("Set", "TradeReturn"), 0);
+            SuccessShowDialog = Tools.StrToBool(ini.IniReadValue("Set", "SuccessShowDialog"), true);
+            FailShowDialog = Tools.StrToBool(ini.IniReadValue("Set", "FailShowDialog"), false);
+            PopStay = Tools.StrToInt(ini.IniReadValue("Set", "PopStay"), 5);
+            ShowDialog = Tools.StrToInt(ini.IniReadValue("Set", "ShowDialog"), 0);
+            RevorkeConfirmYN = Tools.StrToInt(ini.IniReadValue("Set", "RevorkeConfirmYN"), 0);
+            CloseMode = Tools.StrToInt(ini.IniReadValue("Set", "CloseMode"), 1);
+            BillCountUp = Tools.StrToInt(ini.IniReadValue("Set", "BillCountUp"), 10000);
+            SetFocus = Tools.StrToInt(ini.IniReadValue("Set", "SetFocus"), 0);
+            BSFormSet = Tools.StrToInt(ini.IniReadValue("Set", "BSFormSet"), 0);
+            DelegateSucessConfirmYN = Tools.StrToInt(ini.IniReadValue("Set", "DelegateSucessConfirmYN"), 1);
+            CalculationBuyCountYN = Tools.StrToInt(ini.IniReadValue("Set", "CalculationBuyCountYN"), 0);
+            DefaultBuyPrice = Tools.StrToInt(ini.IniReadValue("Set", "DefaultBuyPrice"), 0);
+            DefaultSellPrice = Tools.StrToInt(ini.IniReadValue("Set", "DefaultSellPrice"), 0);
+            DefaultBuyCount = Tools.StrToInt(ini.IniReadValue("Set", "DefaultBuyCount"), 0);
+            DefaultSellCount = Tools.StrToInt(ini.IniReadValue("Set", "DefaultSellCount"), 0);
+            TabClearYN = Tools.StrToInt(ini.IniReadValue("Set", "TabClearYN"), 0);
+            DoubleSwith = Tools.StrToInt(ini.IniReadValue("Set", "DoubleSwith"), 1);
+            WrongCount = Tools.StrToInt(ini.IniReadValue("Set", "WrongCount"), 3);
             instance = this;
-        }
-
-        private static string Read(IniFile ini, string key, string defaultValue)
-        {
-            string value = ini.IniReadValue("Set", key);
-            return value == null ? defaultValue : value;
         }
 
         public static IniData GetInstance()

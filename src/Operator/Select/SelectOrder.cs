@@ -64,7 +64,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         /// <summary>
         /// 状态和买卖方向填显示文字；onlyRevocable 时只留未成交和部分成交的委托
         /// </summary>
-        public static DataSet BuildOrderDataSet(OrderQueryResponseVO responseVO, bool onlyRevocable)
+        private static DataSet BuildOrderDataSet(OrderQueryResponseVO responseVO, bool onlyRevocable)
         {
             DataTable dt = new DataTable("Order");
             dt.Columns.Add("OrderNo", typeof(long));
