@@ -112,7 +112,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// </summary>
         public static void Initialization()
         {
-            ConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config") + Path.DirectorySeparatorChar;
             M_ResourceManager = new ResourceManager("TradeClientApp.Resource", typeof(Global).Assembly);
             HTConfig.Clear();
             XmlDocument doc = new XmlDocument();
