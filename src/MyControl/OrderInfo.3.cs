@@ -624,7 +624,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 else if (e.KeyCode == Keys.Return)
                 {
-                    lbmain_Click(cobComCodeB, e);
+                    lbmain_Click(lbmain, e);
                     e.Handled = true;
                 }
             }
@@ -640,7 +640,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 else if (e.KeyCode == Keys.Return)
                 {
-                    lbmain_Click(cobComNameB, e);
+                    lbmain_Click(lbmain, e);
                     e.Handled = true;
                 }
             }
@@ -656,7 +656,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 else if (e.KeyCode == Keys.Return)
                 {
-                    lbmain_Click(CobComCodeS, e);
+                    lbmain_Click(lbmain, e);
                     e.Handled = true;
                 }
             }
@@ -672,7 +672,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 else if (e.KeyCode == Keys.Return)
                 {
-                    lbmain_Click(cobComNameS, e);
+                    lbmain_Click(lbmain, e);
                     e.Handled = true;
                 }
             }
@@ -845,6 +845,55 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             AddCheck(contextMenuStripLock, this.TsmOne);
 
+        }
+
+        /// <summary>
+        /// Switches the default price to level 2 to 5, or 6 for the limit price, for the current
+        /// side, the level being the item's place in the menu.
+        /// </summary>
+        private void TsmLockLevel_Click(object sender, EventArgs e)
+        {
+            int level = contextMenuStripLock.Items.IndexOf((ToolStripItem)sender);
+            if ((this.State == 0) || (this.State == 3))
+            {
+                IniData.GetInstance().DefaultBuyPrice = level;
+                Global.OrderBuy = true;
+                SetValue(this.NudPriceB, StrToDecimal(LockPriceText(level, false)));
+            }
+            else if (this.State == 1)
+            {
+                IniData.GetInstance().DefaultSellPrice = level;
+                Global.OrderSell = true;
+                SetValue(this.NudPriceB, StrToDecimal(LockPriceText(level, true)));
+            }
+            AddCheck(contextMenuStripLock, (ToolStripMenuItem)sender);
+        }
+
+        /// <summary>
+        /// Sell panel: 0 clears the default sell price and the price box, 1 to 5 lock that buy
+        /// level and 6 the lower limit.
+        /// </summary>
+        private void TsmLockS_Click(object sender, EventArgs e)
+        {
+            int level = contextMenuStripLockS.Items.IndexOf((ToolStripItem)sender);
+            IniData.GetInstance().DefaultSellPrice = level;
+            if (level > 0)
+            {
+                Global.OrderSell = true;
+            }
+            SetValue(this.NudPriceS, level == 0 ? 0 : StrToDecimal(LockPriceText(level, true)));
+            AddCheck(contextMenuStripLockS, (ToolStripMenuItem)sender);
+        }
+
+        /// <summary>
+        /// Quote label of a locked level: a buy takes the sell levels and the upper limit, a sell
+        /// the buy levels and the lower limit.
+        /// </summary>
+        private string LockPriceText(int level, bool sell)
+        {
+            Label[] labels = sell ? new Label[] { labOnePriceB, labTwoPriceB, labThreePriceB, labFourPriceB, labFivePriceB, labDownStop }
+                : new Label[] { labOnePriceS, labTwoPriceS, labThreePriceS, labFourPriceS, labFivePriceS, labGrowStop };
+            return labels[level - 1].Text;
         }
         #endregion
         

@@ -67,6 +67,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             panelFundInfo.Left = TlpOrderData.Right + 2;
             this.Width = panelFundInfo.Right;
             UpdateNum();
+            currentCobComCode = (state == 3 && isPanelSBorder ? CobComCodeS : cobComCodeB).Text;
+            RefreshGN();
         }
 
         private void ShowSide(bool sell)
@@ -103,6 +105,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 cobComCodeB.Focus();
             else
                 CobComCodeS.Focus();
+            currentCobComCode = (buy ? cobComCodeB : CobComCodeS).Text;
+            RefreshGN();
         }
         #endregion
 
@@ -283,7 +287,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// 行情每 HqRefreshTime 秒刷新，资金每 MinFundRefreshTime 秒刷新
+        /// 行情每 HqRefreshTime 秒刷新；资金计时供刷新按钮判断与上次刷新的间隔
         /// </summary>
         private void timerRefreshHQ_Tick(object sender, EventArgs e)
         {
@@ -293,11 +297,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 timerRefreshCount = 0;
                 RefreshGN();
-            }
-            if (fundRefreshCount >= MinFundRefreshTime)
-            {
-                fundRefreshCount = 0;
-                operationManager.orderOperator.GetFundInfo();
             }
         }
         #endregion
@@ -314,7 +313,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void BtnLock_Click(object sender, EventArgs e)
         {
             Control button = (Control)sender;
-            ContextMenuStrip menu = button == BtnLockPriceB ? contextMenuStripLock : (button == BtnLockNumB ? contextMenuStripNum : contextMenuStripNumS);
+            ContextMenuStrip menu = button == BtnLockPriceB ? contextMenuStripLock : (button == BtnLockPriceS ? contextMenuStripLockS : (button == BtnLockNumB ? contextMenuStripNum : contextMenuStripNumS));
             menu.Show(button, 0, button.Height);
         }
 

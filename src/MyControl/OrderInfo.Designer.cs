@@ -246,6 +246,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.BtnLockPriceB.Click += new System.EventHandler(this.BtnLock_Click);
             this.BtnLockNumB.Click += new System.EventHandler(this.BtnLock_Click);
             this.BtnLockNumS.Click += new System.EventHandler(this.BtnLock_Click);
+            this.BtnLockPriceS.Click += new System.EventHandler(this.BtnLock_Click);
             this.NudPriceB.Click += new System.EventHandler(this.NudPriceB_Click);
             this.NudPriceB.Enter += new System.EventHandler(this.NudPriceB_Enter);
             this.NudPriceB.KeyPress += new KeyPressEventHandler(this.NudPriceB_KeyPress);
@@ -280,6 +281,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.radPrePayB.CheckedChanged += new System.EventHandler(this.radPrePay_CheckedChanged);
             this.TsmNotLock.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
             this.TsmOne.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            foreach (ToolStripItem item in new ToolStripItem[] { TsmTwo, TsmThree, TsmFour, TsmFive, TsmUpStop })
+                item.Click += new System.EventHandler(this.TsmLockLevel_Click);
+            foreach (ToolStripItem item in contextMenuStripLockS.Items)
+                item.Click += new System.EventHandler(this.TsmLockS_Click);
             this.contextMenuStripNum.ItemClicked += new ToolStripItemClickedEventHandler(this.contextMenuStripNum_ItemClicked);
             this.contextMenuStripNumS.ItemClicked += new ToolStripItemClickedEventHandler(this.contextMenuStripNumS_ItemClicked_1);
             this.timerRefreshHQ.Tick += new System.EventHandler(this.timerRefreshHQ_Tick);

@@ -66,14 +66,134 @@ namespace TradeClientApp.Tests
             Get<ComboBox>(oi, "CobComCodeS").Text = "600001";
             Pump(200);
             Get<NumericUpDown>(oi, "NudPriceS").Value = 10.9m;
-            Get<NumericUpDown>(oi, "NudNumS").Enabled = true;
-            Get<NumericUpDown>(oi, "NudNumS").Value = 100;
+            NumericUpDown num = Get<NumericUpDown>(oi, "NudNumS");
+            num.Enabled = true;
+            num.Text = "100";
+            num.Text = "0";
+            long before = fx.OrderCount();
+            Get<Button>(oi, "BtnS").PerformClick();
+            Assert.Equal("数量不能为０！", fx.Status);
+            Assert.Equal(before, fx.OrderCount());
+            num.Text = "100";
             fx.Status = string.Empty;
             Get<Button>(oi, "BtnS").PerformClick();
             Assert.True(WaitFor(() => fx.Status == "成功委托"), fx.Status);
             M_OrderInfo order = fx.LastOrder();
             Assert.Equal(2, order.BuySell);
             Assert.Equal(1, order.Status);
+        }
+
+        [Fact]
+        public void EnterInTheSuggestionListPicksTheHighlightedCommodity()
+        {
+            fx.Select("TwoWayTrust");
+            ListBox list = Get<ListBox>(oi, "lbmain");
+            foreach (string box in new[] { "cobComCodeB", "CobComCodeS" })
+            {
+                ComboBox code = Get<ComboBox>(oi, box);
+                code.Text = "";
+                code.Focus();
+                Assert.True(WaitFor(() => code.Focused));
+                code.Text = "6000";
+                Assert.True(list.Visible);
+                list.SelectedIndex = 1;
+                Call(oi, box + "_KeyDown", code, new KeyEventArgs(Keys.Return));
+                Assert.Equal("600002", code.Text);
+                Assert.False(list.Visible);
+            }
+        }
+
+        [Fact]
+        public void PriceLockMenusLockTheirLevelOnBothPanels()
+        {
+            fx.Select("TwoWayTrust");
+            Get<ComboBox>(oi, "cobComCodeB").Text = "600001";
+            Get<ComboBox>(oi, "CobComCodeS").Text = "600001";
+            Assert.True(WaitFor(() => Get<Label>(oi, "labDownStop").Text == "9"));
+            Get<ToolStripMenuItem>(oi, "TsmThree").PerformClick();
+            Assert.Equal(3, IniData.GetInstance().DefaultBuyPrice);
+            Assert.Equal(decimal.Parse(Get<Label>(oi, "labThreePriceS").Text), Get<NumericUpDown>(oi, "NudPriceB").Value);
+            Assert.True(Get<ToolStripMenuItem>(oi, "TsmThree").Checked);
+
+            Get<Button>(oi, "BtnLockPriceS").PerformClick();
+            ContextMenuStrip menu = Get<ContextMenuStrip>(oi, "contextMenuStripLockS");
+            Assert.True(menu.Visible);
+            menu.Close();
+            Get<ToolStripMenuItem>(oi, "TsmUpStopS").PerformClick();
+            Assert.Equal(6, IniData.GetInstance().DefaultSellPrice);
+            Assert.Equal(9m, Get<NumericUpDown>(oi, "NudPriceS").Value);
+            Get<ToolStripMenuItem>(oi, "TsmTwoS").PerformClick();
+            Assert.Equal(decimal.Parse(Get<Label>(oi, "labTwoPriceB").Text), Get<NumericUpDown>(oi, "NudPriceS").Value);
+            Assert.True(Get<ToolStripMenuItem>(oi, "TsmTwoS").Checked);
+            Assert.False(Get<ToolStripMenuItem>(oi, "TsmUpStopS").Checked);
+        }
+
+        [Fact]
+        public void RefreshButtonRefreshesTheFundsNoMoreOftenThanAllowed()
+        {
+            fx.Select("Buy");
+            Label usable = Get<Label>(oi, "lbEnableUseFunds");
+            Button refresh = Get<Button>(oi, "BtnRefresh");
+            Timer timer = Get<Timer>(oi, "timerRefreshHQ");
+            timer.Stop();
+            long first = fx.Place("8001", "600001", 1, 9.01, 100).OrderNo;
+            long second = 0;
+            try
+            {
+                refresh.PerformClick();
+                Func<string> real = () => Global.TradeLibrary.GetFirmFunds(Global.UserID).RealFunds.ToString("n2");
+                Assert.True(WaitFor(() => usable.Text == real()), usable.Text);
+                second = fx.Place("8001", "600001", 1, 9.02, 100).OrderNo;
+                string shown = usable.Text;
+                refresh.PerformClick();
+                Pump(500);
+                Assert.Equal(shown, usable.Text);
+            }
+            finally
+            {
+                timer.Start();
+                foreach (long no in new[] { first, second })
+                    Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = no });
+            }
+        }
+
+        [Fact]
+        public void QuoteFollowsTheCommodityOfThePanelShown()
+        {
+            fx.Select("TwoWayTrust");
+            Label upper = Get<Label>(oi, "labGrowStop");
+            Get<ComboBox>(oi, "cobComCodeB").Text = "600001";
+            Get<ComboBox>(oi, "CobComCodeS").Text = "600002";
+            Assert.True(WaitFor(() => upper.Text == "55"), upper.Text);
+            fx.Tree.GetF1();
+            Assert.True(WaitFor(() => upper.Text == "11"), upper.Text);
+            fx.Tree.GetF2();
+            Assert.True(WaitFor(() => upper.Text == "55"), upper.Text);
+            fx.Select("Buy");
+            Assert.True(WaitFor(() => upper.Text == "11"), upper.Text);
+        }
+
+        [Fact]
+        public void ReferenceMaximumOfAFixedCommissionCommodityIsAccepted()
+        {
+            CommodityInfo c = fx.Manager.orderOperator.GetCommodityInfo("600002");
+            int max = fx.Manager.orderOperator.CalculatLargestTradeNum(c, 50, 1, 1, 0, Global.MarketID, "");
+            int qty = max - max % (int)c.MinQty;
+            int cap = IniData.GetInstance().BillCountUp;
+            IniData.GetInstance().BillCountUp = int.MaxValue;
+            try
+            {
+                Start("600002", 1, 50, qty + (int)c.MinQty);
+                Assert.True(WaitFor(() => fx.Status == "可用资金不足"), fx.Status);
+                Start("600002", 1, 50, qty);
+                Assert.True(WaitFor(() => fx.Status == "成功委托"), fx.Status);
+                Assert.Equal(qty, fx.LastOrder().Qty);
+            }
+            finally
+            {
+                IniData.GetInstance().BillCountUp = cap;
+                Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = fx.LastOrder().OrderNo });
+            }
         }
 
         [Fact]
