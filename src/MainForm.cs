@@ -1298,6 +1298,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
 
 						if(!treeNodeChange.orderInfo.timerRefreshHQ.Enabled)
 							treeNodeChange.orderInfo.timerRefreshHQ.Enabled = true;
+						// Poll at once so that the restored connection is seen before the next tick's check.
+						refreshTime(null);
 
 
 						Notifier.Show(Global.ToTraditionalChinese("重新登录成功"), Global.ToTraditionalChinese("上次登录时间："+lrvRes.LastTime+"\r\n"+"上次登录IP："+lrvRes.LastIP), 200, 6000, 500);

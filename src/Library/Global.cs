@@ -112,7 +112,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// </summary>
         public static void Initialization()
         {
-            M_ResourceManager = new ResourceManager("TradeClientApp.Resource", typeof(Global).Assembly);
+            M_ResourceManager = new ChineseResourceManager("TradeClientApp.Resource", typeof(Global).Assembly);
             HTConfig.Clear();
             XmlDocument doc = new XmlDocument();
             doc.Load(ZenvovelXml);

@@ -23,6 +23,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
       m_htItemInfo.Add( "price", new ColItemInfo( Global.ToTraditionalChinese( "委托价格" ), 80, "", 1 ) );
       m_htItemInfo.Add( "qty", new ColItemInfo( Global.ToTraditionalChinese( "委托数量" ), 80, "", 1 ) );
       m_htItemInfo.Add( "TodayPosition", new ColItemInfo( Global.ToTraditionalChinese( "平仓方式" ), 80, "", 0 ) );
+      m_htItemInfo.Add( "MarKet", new ColItemInfo( Global.ToTraditionalChinese( "市场" ), 50, "", 0 ) );
+      m_htItemInfo.Add( "LPrice", new ColItemInfo( Global.ToTraditionalChinese( "指定价格" ), 80, "", 0 ) );
+      m_htItemInfo.Add( "CloseMode", new ColItemInfo( Global.ToTraditionalChinese( "平仓模式" ), 80, "", 0 ) );
+      m_htItemInfo.Add( "TimeFlag", new ColItemInfo( Global.ToTraditionalChinese( "平今平昨" ), 80, "", 0 ) );
     }
   }
 }

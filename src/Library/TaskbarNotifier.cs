@@ -35,6 +35,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             this.timerHide.Tick += new EventHandler(timerHide_Tick);
         }
 
+        /// <summary>
+        /// 显示时不取得焦点，功能键仍由主窗体处理
+        /// </summary>
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
+        }
+
         public void SetBackgroundBitmap(Bitmap bitmap, Color transparencyColor)
         {
             this.BackgroundImage = bitmap;
@@ -63,7 +71,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             this.timerHide.Stop();
             this.timerHide.Interval = Math.Max(1, timeToShow + timeToStay + timeToHide);
             this.timerHide.Enabled = AutoHide;
+            // Mono 显示窗体时总把焦点交给它，不看 ShowWithoutActivation；禁用中的窗体取不到焦点
+            this.Enabled = false;
             base.Show();
+            this.Enabled = true;
         }
 
         private void timerHide_Tick(object sender, EventArgs e)

@@ -121,7 +121,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // A null result leaves the grid as it was.
             if (allOrderDataSet != null)
             {
-                DataView dataView = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView dataView = allOrderDataSet.Tables["Order"].DefaultView;
                 String filter = " 1=1 ";
 
                 if (tbCode.Text != "")

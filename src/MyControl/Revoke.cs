@@ -149,7 +149,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             if (allOrderDataSet != null)
             {
-                DataView tempdataview = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView tempdataview = allOrderDataSet.Tables["Order"].DefaultView;
 
                 // " 1=1 " lets each condition be appended with a leading "and".
                 String rowFilter = " 1=1 ";

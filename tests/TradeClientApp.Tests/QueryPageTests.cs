@@ -131,6 +131,33 @@ namespace TradeClientApp.Tests
         }
 
         [Fact]
+        public void CodeFilterOfTheCancelAndDayOrderListsOutlivesAReload()
+        {
+            long other = fx.Place("8001", "600001", 1, 9.1, 100).OrderNo;
+            long first = fx.Place("8001", "600002", 1, 46, 10).OrderNo;
+            foreach (string node in new[] { "Revoke", "DayTrust" })
+            {
+                Control page = Page(node);
+                DataGridView grid = Get<DataGridView>(page, "dgDayOrder");
+                Action reload = () => { fx.Manager.selectOrder.QueryOrderInfoLoad(); fx.Manager.selectOrder.QueryAllOrderInfoLoad(); };
+                reload();
+                Assert.True(WaitFor(() => Row(grid, first) != null));
+                Get<TextBox>(page, "tbCode").Text = "600002";
+                Get<Button>(page, "BtnSelCode").PerformClick();
+                long next = fx.Place("8001", "600002", 1, 46.5, 10).OrderNo;
+                reload();
+                Assert.True(WaitFor(() => Row(grid, next) != null));
+                Assert.Null(Row(grid, other));
+                DataGridViewRow[] orders = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["OrderNo"].Value is long).ToArray();
+                Assert.All(orders, r => Assert.Equal("600002", r.Cells["CommodityID"].Value));
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "共" + orders.Length + "条" == r.Cells["CommodityID"].Value as string);
+                Get<TextBox>(page, "tbCode").Text = "";
+                foreach (long no in new[] { other, first, next })
+                    Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = no });
+            }
+        }
+
+        [Fact]
         public void CancelRefusesOthersAndFinishedOrdersAndReleasesWhatTheOrderFroze()
         {
             double before = Global.TradeLibrary.GetFirmFunds("8001").RealFunds;
@@ -231,6 +258,7 @@ namespace TradeClientApp.Tests
             PreDelegate page = (PreDelegate)Page("PrePay");
             DataGridView grid = Get<DataGridView>(page, "dgPreDelegate");
             Assert.True(WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "902".Equals(r.Cells["ID"].Value))), "listed");
+            Assert.Equal(fx.Manager.preOrderItemInfo.m_strItems.Split(';'), grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Index > 0).Select(c => c.Name));
             Get<Button>(page, "BtnSelAll").PerformClick();
             Assert.All(grid.Rows.Cast<DataGridViewRow>().Where(r => !"合计".Equals(r.Cells["TransactionsCode"].Value)), r => Assert.True((bool)r.Cells[0].Value));
             Get<Button>(page, "BtnNoAll").PerformClick();

@@ -86,6 +86,7 @@ namespace TradeClientApp.Tests
                 Assert.Equal("1", doc.SelectSingleNode("CONFIG/COMPONENT[@NAME='Systems']/SysLanguage").InnerText);
                 Global.Initialization();
                 Assert.Equal(1, Global.SysLanguage);
+                Assert.Equal("買入", Global.M_ResourceManager.GetString("TradeStr_Buy"));
             }
             finally
             {
