@@ -131,5 +131,13 @@ namespace TradeClientApp.Tests
             req.OperType = 1;
             return Global.TradeLibrary.Order(req);
         }
+
+        public ResponseVO Cancel(long orderNo)
+        {
+            WithDrawOrderRequestVO req = new WithDrawOrderRequestVO();
+            req.UserID = Global.UserID;
+            req.OrderNo = orderNo;
+            return Global.TradeLibrary.WithDrawOrder(req);
+        }
     }
 }

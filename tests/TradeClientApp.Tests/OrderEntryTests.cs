@@ -153,7 +153,7 @@ namespace TradeClientApp.Tests
             {
                 timer.Start();
                 foreach (long no in new[] { first, second })
-                    Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = no });
+                    fx.Cancel(no);
             }
         }
 
@@ -192,7 +192,7 @@ namespace TradeClientApp.Tests
             finally
             {
                 IniData.GetInstance().BillCountUp = cap;
-                Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = fx.LastOrder().OrderNo });
+                fx.Cancel(fx.LastOrder().OrderNo);
             }
         }
 

@@ -153,7 +153,7 @@ namespace TradeClientApp.Tests
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "共" + orders.Length + "条" == r.Cells["CommodityID"].Value as string);
                 Get<TextBox>(page, "tbCode").Text = "";
                 foreach (long no in new[] { other, first, next })
-                    Global.TradeLibrary.WithDrawOrder(new WithDrawOrderRequestVO { UserID = Global.UserID, OrderNo = no });
+                    fx.Cancel(no);
             }
         }
 
