@@ -703,7 +703,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 							serverTime = DateTime.Now;
 						}
 						Global.ServerTime = serverTime;
-						this.status.Text = "连接 "+res.TradeSite.ToString();
+						this.status.Text = Global.ToTraditionalChinese("连接 ")+res.TradeSite.ToString();
 					}
 					//刷新轮播通知
 					{

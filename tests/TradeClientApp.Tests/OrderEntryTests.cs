@@ -45,6 +45,12 @@ namespace TradeClientApp.Tests
             fx.Manager.orderOperator.OrderStart(code, "left", (short)(bySell == 1 ? 0 : 1), config);
         }
 
+        /// <summary>Sends WM_KEYDOWN, as a key pressed in the box arrives.</summary>
+        private static void Press(Control box, Keys key)
+        {
+            Call(box, "WndProc", Message.Create(box.Handle, 0x100, (IntPtr)key, IntPtr.Zero));
+        }
+
         [Fact]
         public void BuyFromThePanelIsSentAndFillsAgainstTheRestingSell()
         {
@@ -84,7 +90,7 @@ namespace TradeClientApp.Tests
         }
 
         [Fact]
-        public void EnterInTheSuggestionListPicksTheHighlightedCommodity()
+        public void DownThenEnterInTheSuggestionListPicksTheNextCommodity()
         {
             fx.Select("TwoWayTrust");
             ListBox list = Get<ListBox>(oi, "lbmain");
@@ -96,8 +102,10 @@ namespace TradeClientApp.Tests
                 Assert.True(WaitFor(() => code.Focused));
                 code.Text = "6000";
                 Assert.True(list.Visible);
-                list.SelectedIndex = 1;
-                Call(oi, box + "_KeyDown", code, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0, list.SelectedIndex);
+                Press(code, Keys.Down);
+                Assert.Equal(1, list.SelectedIndex);
+                Press(code, Keys.Return);
                 Assert.Equal("600002", code.Text);
                 Assert.False(list.Visible);
             }
