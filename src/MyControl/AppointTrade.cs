@@ -88,6 +88,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             btnToPrevious.Enabled = true;
             btnToNext.Enabled = true;
             btnToEnd.Enabled = true;
+            btnToJump.Enabled = true;
 
             // Jump is disabled when there is at most one page. The four step buttons stay enabled
             // in every case.
@@ -147,11 +148,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
 
         /// <summary>
-        /// Spins on the calling thread until the handle exists. It has no timeout.
+        /// Spins on the calling thread until the handle exists or the form is disposed.
         /// </summary>
         private void HandleCreated()
         {
-            while (this.IsHandleCreated == false)
+            while (this.IsHandleCreated == false && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -308,15 +309,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void btnToJump_Click(object sender, EventArgs e)
         {
             // Relies on txbCurPage_TextChanged having already clamped the text to the page range.
+            // An empty box jumps nowhere.
+            if (this.txbCurPage.Text == string.Empty)
+            {
+                return;
+            }
             info.StartNum =Convert.ToInt32(this.txbCurPage.Text);
             operationManager.selectHolding.QueryOrderNewInfoLoad(info);
         }
 
         private void txbCurPage_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only numeric characters and backspace (char 8) are accepted. Char.IsNumber accepts
-            // any Unicode numeric character, not only 0–9.
-            if (!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)8)
+            // Only the digits 0–9 and backspace (char 8) are accepted.
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8)
             {
                 e.Handled = true;
             }
@@ -328,13 +333,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 return;
             }
-            // Clamps to 1..page count, e.g. "7" with 3 pages becomes "3". Setting Text re-enters
-            // this handler, and the second pass changes nothing once the value is in range.
-            if (Convert.ToInt32(this.txbCurPage.Text) < 2)
+            // Clamps to 1..page count, e.g. "7" with 3 pages becomes "3", and so does a number
+            // too long for Int32. Setting Text re-enters this handler, and the second pass changes
+            // nothing once the value is in range.
+            int page;
+            if (!Int32.TryParse(this.txbCurPage.Text, out page))
+            {
+                page = Int32.MaxValue;
+            }
+            if (page < 2)
             {
                 this.txbCurPage.Text = "1";
             }
-            else if (Convert.ToInt32(this.txbCurPage.Text) > Convert.ToInt32(this.lb_AllPage.Text))
+            else if (page > Convert.ToInt32(this.lb_AllPage.Text))
             {
                 this.txbCurPage.Text = this.lb_AllPage.Text;
             }
@@ -421,6 +432,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void AppointTrade_FormClosing(Object sender, FormClosingEventArgs e)
         {
+            // A closed form takes no more query results.
+            operationManager.selectHolding.orderQueryNewCallBack -= this.OrderQueryNewInfo;
         }
 
         void Control_KeyPress(object sender, KeyPressEventArgs e)
@@ -455,9 +468,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void dgInitiativeTrade_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Double-click works only when self-select is allowed. It opens order entry only after
-            // btn_zixuan has set iszixuan.
-            if (isShowOwnBtn)
+            // Double-click works only on a row and when self-select is allowed. It opens order
+            // entry only after btn_zixuan has set iszixuan.
+            if (isShowOwnBtn && e.RowIndex >= 0)
             {
                 DataGridView dg = sender as DataGridView;
                 DataGridViewRow dr = dg.Rows[e.RowIndex];

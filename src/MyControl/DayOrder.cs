@@ -246,9 +246,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         //等待句柄创建完成
         public void HandleCreated()
         {
-            // Blocks the calling thread until the handle exists, polling every 100 ms with no
-            // timeout.
-            while(this.IsHandleCreated==false)
+            // Blocks the calling thread until the handle exists or the control is disposed,
+            // polling every 100 ms.
+            while(this.IsHandleCreated==false && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -325,8 +325,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable allOrderTable = (DataTable)dgDayOrder.DataSource;
+            if (allOrderTable == null) return;
             DataView dataView = allOrderTable.DefaultView;
-            if (dataView == null) return;
             string filter = " 1=1 ";
             // With no code, rows with an empty CommodityID are hidden. The total row's CommodityID
             // is never empty, so it stays visible.
@@ -336,14 +336,20 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 filterT = " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' ";
             }
             filter += filterT;
+            // Drops the old totals, including those the previous filter hid, and recomputes the
+            // total over the filtered rows only.
+            foreach (DataRow row in allOrderTable.Select())
+                if (row["Time"].ToString() == Global.ToTraditionalChinese("合计")) row.Delete();
             dataView.RowFilter = filter;
-            // Drops the old total and recomputes it over the filtered rows only.
             DataViewAddQueryF3Sum(dataView);
         }
 
         private void dgDayOrder_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable allOrderTable = (DataTable)dgDayOrder.DataSource;
+            // Nothing to sort before the first data, nor by the check-box column, which is not in
+            // the table.
+            if (allOrderTable == null || !allOrderTable.Columns.Contains(dgDayOrder.Columns[e.ColumnIndex].Name)) return;
             DataView dataView = allOrderTable.DefaultView;
             try
             {
@@ -364,8 +370,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             finally
             {
-                // The direction flips after every header click, whichever column was clicked, so a
-                // newly clicked column starts with the opposite of the previous direction.
+                // The direction flips after every sorting header click, whichever column was
+                // clicked, so a newly clicked column starts with the opposite of the previous
+                // direction.
                 if (Global.m_order == " ASC ")
                 {
                     Global.m_order = " Desc ";
@@ -881,7 +888,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void dgDayOrder_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && dgDayOrder.SelectedRows.Count > 0)
             {
                 // Locks the check box on rows that cannot be cancelled, judged by the first
                 // selected row.

@@ -50,7 +50,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             try
             {
-                while (!this.IsHandleCreated)
+                while (!this.IsHandleCreated && !this.IsDisposed)
                 {
                     System.Threading.Thread.Sleep(100);
                 }

@@ -228,7 +228,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 Thread.Sleep(100);
         }
         #endregion
@@ -397,6 +397,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         protected override void Dispose(bool disposing)
         {
+            // The singleton manager outlives this control, so it stops calling back into it.
+            this.operationManager.selectHolding.holdingCallBack -= this.FillHoldingInfo;
+            this.operationManager.selectHolding.oederQueryHoldingSum.holdingCallBack -= this.FillHoldingInfo;
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -87,6 +87,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 						{	
 							lstItem=this.lstInvestors.Items[j]; 
 						}
+						else if(i>0)
+						{
+							lstItem=this.lstInvestors.Items.Add("");
+						}
+						// A row shorter than the groups before is padded, so that this group's pair
+						// lands in its own two columns.
+						while(lstItem!=null && lstItem.SubItems.Count<2*i)
+						{
+							lstItem.SubItems.Add("");
+						}
 						// Field names are matched case-sensitively. A name not listed here adds
 						// nothing.
 						if(moneyType[j].Equals("Account"))
@@ -208,11 +218,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			
 		}
 		/// <summary>
-		/// Polls every 100 ms and returns only once IsHandleCreated is true.
+		/// Polls every 100 ms and returns once IsHandleCreated is true or the panel is disposed.
 		/// </summary>
 		public void  HandleCreated()
 		{
-			while(!this.IsHandleCreated)
+			while(!this.IsHandleCreated && !this.IsDisposed)
 			{
 				System.Threading.Thread.Sleep(100);
 			}

@@ -200,11 +200,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
         }
 
         /// <summary>
-        /// Blocks the calling thread, polling every 100 ms, until the handle exists. It never
-        /// returns if the handle is never created.
+        /// Blocks the calling thread, polling every 100 ms, until the handle exists or the control
+        /// is disposed.
         /// </summary>
         public void HandleCreated() {
-            while (!IsHandleCreated)
+            while (!IsHandleCreated && !IsDisposed)
                 System.Threading.Thread.Sleep(100);
         }
 
@@ -249,8 +249,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
 
         private void QueryCode() {
             DataTable tb = (DataTable)dgAllOrder.DataSource;
+            if (tb == null) return;
             DataView dv = tb.DefaultView;
-            if (dv == null) return;
             string filter = " 1=1 ";
             // With no code typed, the filter still drops rows whose CommodityID is empty.
             string fil = " and CommodityID<>'' ";
@@ -260,12 +260,18 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
                 fil = " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' ";
             }
             filter += fil;
+            // Drops the old totals, including those the previous filter hid.
+            foreach (DataRow row in tb.Select())
+                if (row["Time"].ToString() == Global.ToTraditionalChinese("合计")) row.Delete();
             dv.RowFilter = filter;
             // Rebuilds the total for the newly filtered rows.
             DataViewAddQueryF3Sum(dv);
         }
         private void dgAllOrder_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
             DataTable tb = (DataTable)dgAllOrder.DataSource;
+            // Nothing to sort before the first data, nor by the check-box column, which is not in
+            // the table.
+            if (tb == null || !tb.Columns.Contains(dgAllOrder.Columns[e.ColumnIndex].Name)) return;
             DataView dv = tb.DefaultView;
             #region 表格排序
             try {

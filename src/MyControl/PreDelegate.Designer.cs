@@ -104,7 +104,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -167,7 +167,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             wid = len;
             columnWidth = wid / columnCount;
             this.scrollBarH.SetPosition(wid, columnWidth);
-            Global.PreOrderCount = dgPreDelegate.Rows.Count - 1 <= 0 ? 0 : dgPreDelegate.Rows.Count - 1;
+            // A totals row follows only two or more pre-orders.
+            Global.PreOrderCount = dgPreDelegate.Rows.Count <= 1 ? dgPreDelegate.Rows.Count : dgPreDelegate.Rows.Count - 1;
         }
 
         /// <summary>
@@ -355,6 +356,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgPreDelegate_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dt = (DataTable)dgPreDelegate.DataSource;
+            // The check-box column is not in the table and sorts nothing.
+            if (dt == null || !dt.Columns.Contains(dgPreDelegate.Columns[e.ColumnIndex].Name))
+                return;
             try
             {
                 dt.DefaultView.Sort = " AutoID ASC, " + dgPreDelegate.Columns[e.ColumnIndex].Name.ToString() + Global.m_order;
@@ -457,8 +461,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     selected = selected.Remove(selected.Length - 1);
                     this.idColumns = selected.Split('_');
-
-                    WaitCallback orderProcess = new WaitCallback(OrderPreDelegateThread);
+                    // Each send keeps its own ids, even when another send starts before it ends.
+                    string[] ids = this.idColumns;
+                    WaitCallback orderProcess = delegate(object orders) { OrderPreDelegateThread(orders, ids); };
                     ThreadPool.QueueUserWorkItem(orderProcess, orderQueue);
                 }
             }
@@ -475,7 +480,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 预埋委托线程
         /// </summary>
         /// <param name="_orderArr"></param>
-        private void OrderPreDelegateThread(object _orderArr)
+        /// <param name="idColumns">各委托对应的预埋单号</param>
+        private void OrderPreDelegateThread(object _orderArr, string[] idColumns)
         {
 
             string errMesage = string.Empty;
@@ -522,7 +528,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 this.operationManager.selectPreDelegate.QueryPreDelegateInfo(null);
             }
 
-            BtnNoAll_Click(null, null);
+            this.Invoke(new EventHandler(BtnNoAll_Click), null, null);
         }
 
         /// <summary>

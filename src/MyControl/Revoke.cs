@@ -283,7 +283,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         // To wait the creation of (main) window handle (so that this.Invoke could execute)
         public void HandleCreated()
         {
-            while (!(this.IsHandleCreated))
+            while (!(this.IsHandleCreated) && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -370,9 +370,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable dTable = (DataTable)dgDayOrder.DataSource;
-            DataView dataView = dTable.DefaultView;
-            if (dataView == null)
+            if (dTable == null)
                 return;
+            DataView dataView = dTable.DefaultView;
             String rowFilter = " 1=1 ";
             // With no code entered, rows with an empty CommodityID are hidden. The totals row
             // still passes because its CommodityID holds the row count text.
@@ -383,8 +383,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             rowFilter += commodityIDFilter;
 
-            // The filter is applied before the totals are rebuilt, so the totals row sums only the
-            // rows that pass it.
+            // Old totals rows, including those the previous filter hid, are dropped. The filter is
+            // applied before the totals are rebuilt, so the totals row sums only the rows that
+            // pass it.
+            foreach (DataRow row in dTable.Select())
+                if (row["Time"].ToString() == Global.ToTraditionalChinese("合计")) row.Delete();
             dataView.RowFilter = rowFilter;
             DataViewAddQueryF3Sum(dataView);
         }
@@ -393,6 +396,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgDayOrder_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dTable = (DataTable)dgDayOrder.DataSource;
+            // Nothing to sort before order data is bound, nor by the check-box column, which is
+            // not in the table.
+            if (dTable == null || !dTable.Columns.Contains(dgDayOrder.Columns[e.ColumnIndex].Name))
+                return;
             DataView dataView = dTable.DefaultView;
 
             try
@@ -412,7 +419,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             finally
             {
-                // This runs even when sorting fails, so the direction flips on every click.
+                // This runs even when sorting fails, so the direction flips on every sorting click.
                 // Global.m_order is shared, so the next click on any column uses the opposite
                 // direction.
                 if (Global.m_order == " ASC ")

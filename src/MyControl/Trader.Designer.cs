@@ -168,7 +168,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 Thread.Sleep(100);
         }
         #endregion
@@ -267,6 +267,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         protected override void Dispose(bool disposing)
         {
+            // The singleton manager outlives this control, so it stops calling back into it.
+            this.operationManager.selectTrade.tradeCallBack -= this.FillTradeInfo;
             if (disposing && components != null)
             {
                 components.Dispose();

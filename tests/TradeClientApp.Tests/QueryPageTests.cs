@@ -2,9 +2,11 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
+using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using Xunit;
 using static TradeClientApp.Tests.AppFixture;
@@ -158,6 +160,76 @@ namespace TradeClientApp.Tests
         }
 
         [Fact]
+        public void TotalsRowAfterAQueryByCodeAndAQueryWithoutCountsEachOrderOnce()
+        {
+            long[] placed = { fx.Place("8001", "600001", 1, 9.1, 100).OrderNo, fx.Place("8001", "600001", 1, 9.2, 200).OrderNo,
+                fx.Place("8001", "600002", 1, 46, 10).OrderNo, fx.Place("8001", "600002", 1, 46.5, 20).OrderNo };
+            fx.Manager.selectOrder.QueryOrderInfoLoad();
+            fx.Manager.selectOrder.QueryAllOrderInfoLoad();
+            foreach (Control page in new Control[] { Page("Revoke"), Page("DayTrust"), fx.Tree.tabMain.order })
+            {
+                DataGridView grid = Get<DataGridView>(page, page is Order ? "dgAllOrder" : "dgDayOrder");
+                Assert.True(WaitFor(() => Row(grid, placed[3]) != null));
+                foreach (string code in new[] { "600002", "" })
+                {
+                    // Visiting the totals row and leaving it keeps that row in the table.
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[2];
+                    grid.CurrentCell = grid.Rows[0].Cells[2];
+                    Get<TextBox>(page, "tbCode").Text = code;
+                    Call(page, "BtnSelCode_Click", null, EventArgs.Empty);
+                }
+                DataGridViewRow total = grid.Rows.Cast<DataGridViewRow>().Single(r => "合计".Equals(r.Cells["Time"].Value));
+                int qty = grid.Rows.Cast<DataGridViewRow>().Where(r => r != total).Sum(r => int.Parse(r.Cells["Qty"].Value.ToString()));
+                Assert.Equal(qty.ToString(), total.Cells["Qty"].Value.ToString());
+            }
+            foreach (long no in placed)
+                fx.Cancel(no);
+        }
+
+        [Fact]
+        public void OrderListsTakeClicksBeforeTheirDataAndOnTheCheckBoxColumn()
+        {
+            DataGridViewCellMouseEventArgs checkBoxHeader = new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            fx.Manager.selectOrder.QueryOrderInfoLoad();
+            fx.Manager.selectOrder.QueryAllOrderInfoLoad();
+            foreach (Control page in new Control[] { Page("Revoke"), Page("DayTrust"), fx.Tree.tabMain.order, Page("PrePay") })
+            {
+                DataGridView grid = Get<DataGridView>(page, page is Order ? "dgAllOrder" : page is PreDelegate ? "dgPreDelegate" : "dgDayOrder");
+                Assert.True(WaitFor(() => grid.DataSource != null));
+                Call(page, grid.Name + "_ColumnHeaderMouseClick", grid, checkBoxHeader);
+                if (page is PreDelegate)
+                    continue;
+                object data = grid.DataSource;
+                grid.DataSource = null;
+                Call(page, "BtnSelCode_Click", null, EventArgs.Empty);
+                if (page is DayOrder)
+                    Call(page, "dgDayOrder_CellClick", grid, new DataGridViewCellEventArgs(0, -1));
+                grid.DataSource = data;
+            }
+            Page("Buy");
+        }
+
+        [Fact]
+        public void ResultsForADisposedPageAreDroppedWithoutHangingTheCaller()
+        {
+            SelectHolding holding = fx.Manager.selectHolding;
+            SelectHolding.HoldingCallBack detail = holding.holdingCallBack;
+            OederQueryHoldingSum.HoldingCallBack summary = holding.oederQueryHoldingSum.holdingCallBack;
+            SelectTrade.TradeCallBack trades = fx.Manager.selectTrade.tradeCallBack;
+            HoldingSum sum = new HoldingSum();
+            Trader trader = new Trader();
+            holding.holdingCallBack = detail;
+            holding.oederQueryHoldingSum.holdingCallBack = summary;
+            fx.Manager.selectTrade.tradeCallBack = trades;
+            sum.Dispose();
+            trader.Dispose();
+            Thread late = new Thread(() => { sum.FillHoldingInfo(SelectHolding.QueryHolding()); trader.FillTradeInfo(null); });
+            late.IsBackground = true;
+            late.Start();
+            Assert.True(late.Join(3000));
+        }
+
+        [Fact]
         public void CancelRefusesOthersAndFinishedOrdersAndReleasesWhatTheOrderFroze()
         {
             double before = Global.TradeLibrary.GetFirmFunds("8001").RealFunds;
@@ -272,9 +344,18 @@ namespace TradeClientApp.Tests
             order.BuySell = 1;
             order.Price = 9.7;
             order.Quantity = 100;
-            Set(page, "idColumns", new[] { "902" });
             long before = fx.OrderCount();
-            Call(page, "OrderPreDelegateThread", new ArrayList { order });
+            Exception error = null;
+            Thread send = new Thread(() =>
+            {
+                try { Call(page, "OrderPreDelegateThread", new ArrayList { order }, new[] { "902" }); }
+                catch (Exception e) { error = e; }
+            });
+            Control.CheckForIllegalCrossThreadCalls = true;
+            send.Start();
+            WaitFor(() => !send.IsAlive);
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Assert.Null(error);
             Assert.Equal("预埋单号902委托成功", message);
             Assert.Equal(before + 1, fx.OrderCount());
             Assert.True(WaitFor(() => !grid.Rows.Cast<DataGridViewRow>().Any(r => "902".Equals(r.Cells["ID"].Value))), "sent row left");
