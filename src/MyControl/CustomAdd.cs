@@ -5,6 +5,7 @@ using System.Resources;
 using System.Xml;
 using System.Xml.Serialization;
 using TradeClientApp.Zenvovel.ISSUE.Library;
+using ToolsLibrary.util;
 
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
@@ -33,9 +34,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void BtnSure_Click(object sender, EventArgs e)
         {
-            // isOk is set before any check, so it reads true after any press of Sure, whether or
-            // not the entry was saved.
-            isOk = true;
             if (txtPositionsName.Text == "")
             {
                 MessageBox.Show(Global.ToTraditionalChinese("仓位名称不能为空"), Global.ToTraditionalChinese("提示"), MessageBoxButtons.OK);
@@ -61,7 +59,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     MessageBox.Show(Global.ToTraditionalChinese("请输入仓位比例分母部分"), "提示", MessageBoxButtons.OK);
                 }
-                else if (double.Parse(txtBig.Text) == 0)
+                // A denominator that is not a number counts as zero.
+                else if (Tools.StrToDouble(txtBig.Text) == 0)
                 {
                     MessageBox.Show(Global.ToTraditionalChinese("仓位比例分母部分不能为零"), "提示", MessageBoxButtons.OK);
                 }
@@ -89,8 +88,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     elePosition.AppendChild(elePositionRatew);
                     node.AppendChild(elePosition);
                     xmldoc.Save(filepath);
-                    // The dialog closes only after a save, so it stays open when any input is
-                    // rejected.
+                    // isOk is set and the dialog closes only after a save, so it stays open when
+                    // any input is rejected.
+                    isOk = true;
                     Close();
                 }
             }

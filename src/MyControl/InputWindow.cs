@@ -45,7 +45,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 labMaxNum.ForeColor = Global.LightColor;
                 labMaxNum.Text = Global.ToTraditionalChinese("参考可摘牌数量：");
             }
-            this.lbMaxNumber.Text = MaxTradeNum.ToString();
+            // Until the estimate arrives the label keeps its "- -", which caps nothing.
+            this.lbMaxNumber.Text = MaxTradeNum > 0 ? MaxTradeNum.ToString() : this.lbMaxNumber.Text;
             this.InputBox.Focus();
             this.InputLabel.Text = Global.ToTraditionalChinese("请输入数量：");
             this.ConfirmBtn.Text = Global.ToTraditionalChinese("确定");
@@ -149,12 +150,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private delegate void NumericQtyInfoInputCallback(CommodityInfo commodityInfo, long TradeNum, long ltimes);
         #region 拷贝下面的调用句柄
         /// <summary>
-        /// Polls every 100 ms on the worker thread. It never returns if the handle is never
-        /// created.
+        /// Polls every 100 ms on the worker thread until the handle exists or the window is
+        /// disposed.
         /// </summary>
         private void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -263,6 +264,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 MessageForm text = new MessageForm(Global.ToTraditionalChinese("摘牌信息"), Global.ToTraditionalChinese("数量不能为零"), 1);
                 text.ForeColor = System.Drawing.Color.Red;
                 text.ShowDialog();
+                text.Dispose();
             }
 		}
         /// <summary>

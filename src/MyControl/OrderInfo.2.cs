@@ -491,9 +491,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void GetComS(object o)
         {
             CommodityInfo commodityInfo = operationManager.orderOperator.GetCommodityInfo((string)o);
-            // commdityInfo is a shared delegate field. The buy and sell paths each set it just
-            // before use.
-            commdityInfo = new CommdityInfoCallback(CommdityInfoS);
+            // Each worker keeps its own callback, so a buy and a sell lookup running at once do
+            // not swap panels.
+            CommdityInfoCallback commdityInfo = new CommdityInfoCallback(CommdityInfoS);
             // Control.Invoke needs a window handle, so the worker waits until one exists.
             HandleCreated();
             this.Invoke(commdityInfo, new object[] { commodityInfo });
@@ -540,16 +540,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void GetCom(object o)
         {
             CommodityInfo commodityInfo = operationManager.orderOperator.GetCommodityInfo((string)o);
-            commdityInfo = CommdityInfo;
+            CommdityInfoCallback commdityInfo = CommdityInfo;
             HandleCreated();
             this.Invoke(commdityInfo, new object[] { commodityInfo });
         }
 
         private void HandleCreated()
         {
-            // This polls every 100 ms and holds the pool thread until the handle is created. If
-            // the handle is never created, the loop never ends.
-            while (!this.IsHandleCreated)
+            // This polls every 100 ms and holds the pool thread until the handle is created or
+            // the panel is disposed.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
@@ -746,10 +746,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             if (commodityInfo == null)
                 return;
 
-            // The maximum is computed only when the price lies inside SpreadDown..SpreadUp.
-            // Otherwise Qty stays 0.
-            if (Convert.ToDouble(NudPriceS.Value) <= commodityInfo.SpreadUp
-                    && Convert.ToDouble(NudPriceS.Value) >= commodityInfo.SpreadDown)
+            // The maximum is computed only when the price taken on entry lies inside
+            // SpreadDown..SpreadUp. Otherwise Qty stays 0.
+            if ((double)para["numericPrice"] <= commodityInfo.SpreadUp
+                    && (double)para["numericPrice"] >= commodityInfo.SpreadDown)
             {
                     // CalculationBuyCountYN 0 turns the calculation on. With any other value the
                     // label gets 0.
@@ -761,7 +761,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                         maxNumberR = Qty;
                     }
             }
-            numericQtyInfo = new NumericQtyInfoCallback(NumericQtyInfoS);
+            NumericQtyInfoCallback numericQtyInfo = new NumericQtyInfoCallback(NumericQtyInfoS);
             HandleCreated();
             this.Invoke(numericQtyInfo, new object[] { commodityInfo, Qty, ltimes });
         }

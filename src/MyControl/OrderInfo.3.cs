@@ -35,10 +35,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             else
             {
-                // The maximum is only calculated when the entered price lies inside the allowed
-                // band, ends included. Otherwise TradeNum stays 0 and the display step decides
-                // what message to show.
-                if (Convert.ToDouble(this.NudPriceB.Value) <= commodityInfo.SpreadUp && Convert.ToDouble(this.NudPriceB.Value) >= commodityInfo.SpreadDown)
+                // The maximum is only calculated when the price taken on entry lies inside the
+                // allowed band, ends included. Otherwise TradeNum stays 0 and the display step
+                // decides what message to show.
+                if ((double)vl["numericPrice"] <= commodityInfo.SpreadUp && (double)vl["numericPrice"] >= commodityInfo.SpreadDown)
                 {
                     //是否开启计算可买量
                     if (IniData.GetInstance().CalculationBuyCountYN == 0)
@@ -49,7 +49,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                         maxNumberL = TradeNum;
                     }
                 }
-                numericQtyInfo = new NumericQtyInfoCallback(NumericQtyInfo);
+                NumericQtyInfoCallback numericQtyInfo = new NumericQtyInfoCallback(NumericQtyInfo);
                 HandleCreated();
                 // Invoke runs NumericQtyInfo on the thread that owns the control and waits for it,
                 // so the labels and spinners are only touched from the UI thread. The query stamp
@@ -176,16 +176,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         
         /// <summary>
-        /// Sell-side counterpart of cobComCodeB_TextChanged. This version positions lbmain only
-        /// when it is first attached, so the list keeps its old place if it was last shown under
-        /// another box on the same parent.
+        /// Sell-side counterpart of cobComCodeB_TextChanged: the sell price follows the sell-price
+        /// default, and lbmain moves under this box on every change.
         /// </summary>
         private void CobComCodeS_TextChanged(object sender, EventArgs e)
         {
             
             this.currentComboBox = CobComCodeS;
-            // Only the buy-price default is checked before the sell price is cleared.
-            if (IniData.GetInstance().DefaultBuyPrice == 0)
+            // The sell price is cleared unless a sell-price default is set.
+            if (IniData.GetInstance().DefaultSellPrice == 0)
             {
                 this.NudPriceS.Value = 0;
             }
@@ -233,11 +232,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     this.lbmain.Width = this.CobComCodeS.Width;
                     this.lbmain.Height = 80;
                     lbmain.Parent = this.CobComCodeS.Parent;
-                    lbmain.Top = this.CobComCodeS.Top + this.CobComCodeS.Height+1;
-                    lbmain.Left = this.CobComCodeS.Left;
                     this.CobComCodeS.Parent.Controls.Add(lbmain);
                     lbmain.BringToFront();
                 }
+                lbmain.Top = this.CobComCodeS.Top + this.CobComCodeS.Height+1;
+                lbmain.Left = this.CobComCodeS.Left;
 
                 int selectIndex = CobComCodeS.SelectionStart;
                 if (selectIndex > this.CobComCodeS.Text.Length) return;
@@ -354,7 +353,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (temp > 7)
                 {
-                    tt = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+                    tt = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
                     contextMenuStripNumS_ItemClicked(null, tt);
                 }
             }

@@ -504,14 +504,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void SetControlColorR(Color color)
         {
-            // Every sell-side caption is set to blue no matter what color is passed in.
-            labComOrderS.ForeColor = Color.Blue;
-            labComNameS.ForeColor = Color.Blue;
-            labComCodeS.ForeColor = Color.Blue;
-            labPriceS.ForeColor = Color.Blue;
-            labMaxNumS.ForeColor = Color.Blue;
-            labNumS.ForeColor = Color.Blue;
-            lbAssignPriceS.ForeColor = Color.Blue;
+            // Only the sell-side captions change color here, as on the buy side.
+            labComOrderS.ForeColor = color;
+            labComNameS.ForeColor = color;
+            labComCodeS.ForeColor = color;
+            labPriceS.ForeColor = color;
+            labMaxNumS.ForeColor = color;
+            labNumS.ForeColor = color;
+            lbAssignPriceS.ForeColor = color;
         }
         /// <summary>
         /// 切换交易买多语种

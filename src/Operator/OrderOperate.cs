@@ -105,9 +105,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             if (commodityInfo != null)
             {
                 // The commodity code is the first space-separated token of orderConfig.commodityID
-                // and must exist in the local commodity table, or the "not exist" delegate for the
-                // given panel fires.
-                if (!CheckCommodity(GetCommodityID(orderConfig.commodityID)))
+                // and must exist in the local commodity table with its trading info (an empty
+                // CommodityInfo has no price step), or the "not exist" delegate for the given panel
+                // fires.
+                if (!CheckCommodity(GetCommodityID(orderConfig.commodityID)) || commodityInfo.Spread == 0)
                 {
                     if (lr == "left")
                     {
@@ -218,7 +219,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                             {
                                 orderRequestVO.CloseMode = 1;
                             }
-                            orderRequestVO.CloseMode = 2;
                         }
                         else if (IniData.GetInstance().CloseMode == 3)  //指定价平仓。
                         {
@@ -352,9 +352,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                     {
                         return;
                     }
-                    // Once the pre-order count reaches the maximum, a dialog is shown. The method
-                    // returns only when that dialog reports isOK, and then it clears the pre-order
-                    // status text.
+                    // Once the pre-order count reaches the maximum, a dialog is shown and the method
+                    // returns, however the dialog is closed. OK also clears the pre-order status
+                    // text.
                     if (Global.PreOrderCount >= Global.PreOrderMaxCount)
                     {
                         MessageForm message;
@@ -365,8 +365,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                         if (message.isOK)
                         {
                             SetConOrderPre("", Global.ErrorColor);
-                            return;
                         }
+                        return;
                     }
                     // These column names must line up one-to-one with ColumnValue below, because
                     // AddEmbeddedOrder receives them as parallel arrays.
@@ -507,7 +507,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             requestVO.CustomerID = Global.FirmID + "00";
             requestVO.BuySell = BuyOrSell;
             // The commodity code is sent with the prefix "99".
-            requestVO.CommodityID =  "99" + orderConfig.commodityID;
+            requestVO.CommodityID =  "99" + GetCommodityID(orderConfig.commodityID);
             requestVO.StartNum = 1;
             requestVO.RecordCount = 10;
             OrderQueryBSOneRepsponseVO repsponseVO = Global.TradeLibrary.BSOneQuery(requestVO);
@@ -627,7 +627,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                     {
                         orderRequestVO.CloseMode = 1;
                     }
-                    orderRequestVO.CloseMode = 2;
                 }
                 else if (IniData.GetInstance().CloseMode == 3)  //指定价平仓。
                 {
@@ -1011,12 +1010,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                 // 0.
                 if ((deposit + commission) > 0)
                 {
-                    // With a fixed commission, it is subtracted once from the funds before
-                    // dividing by the deposit. With a percentage commission, it is added to each
-                    // lot's cost, e.g. 1510 / (150 + 1) = 10.
+                    // Either commission, fixed or a percentage, is added to each lot's cost, e.g.
+                    // 1510 / (150 + 1) = 10.
                     if (commType == 2)//当佣金类型为2:固定金额
                     {
-                        Max = (availableFunds - commission) / deposit;
+                        Max = availableFunds / (deposit + commission);
                     }
                     else
                     {

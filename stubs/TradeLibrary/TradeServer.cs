@@ -162,8 +162,8 @@ namespace TradeLibrary.Zenvovel
         }
 
         /// <summary>Deposit plus commission for q lots, as the client's maximum-quantity estimate counts it:
-        /// a fixed (CommType 2) commission once per order, with the order's first lots.</summary>
-        private static double LotCost(CommodityInfo c, double price, short buySell, long q, bool first)
+        /// a fixed (CommType 2) commission for each lot.</summary>
+        private static double LotCost(CommodityInfo c, double price, short buySell, long q)
         {
             double margin = buySell == 1 ? c.BMargin : c.SMargin;
             double margin_g = buySell == 1 ? c.BMargin_g : c.SMargin_g;
@@ -171,12 +171,12 @@ namespace TradeLibrary.Zenvovel
             if (margin == -1) deposit = price * c.CtrtSize;
             else if (c.MarginType == 2) deposit = margin - margin_g;
             else deposit = price * c.CtrtSize * (margin - margin_g) / 100;
-            return deposit * q + Commission(c, price, q, first);
+            return deposit * q + Commission(c, price, q);
         }
 
-        private static double Commission(CommodityInfo c, double price, long q, bool first)
+        private static double Commission(CommodityInfo c, double price, long q)
         {
-            return c.CommType == 2 ? (first ? c.BOpenComm : 0) : price * c.CtrtSize * c.BOpenComm / 100 * q;
+            return c.CommType == 2 ? c.BOpenComm * q : price * c.CtrtSize * c.BOpenComm / 100 * q;
         }
 
         private static bool IsMultiple(double value, double step)
@@ -262,7 +262,7 @@ namespace TradeLibrary.Zenvovel
                 Position p = Pos(a.UserID, c.Info.CommodityID);
                 if (req.BuySell == 1)
                 {
-                    double need = LotCost(c.Info, req.Price, 1, req.Quantity, true);
+                    double need = LotCost(c.Info, req.Price, 1, req.Quantity);
                     if (a.Funds - a.Frozen < need - 1e-6)
                         return Fail(res, "可用资金不足");
                     a.Frozen += need;
@@ -310,9 +310,8 @@ namespace TradeLibrary.Zenvovel
         {
             Account buyer = accounts[buy.UserID];
             Account seller = accounts[sell.UserID];
-            bool buyFirst = buy.Filled == 0, sellFirst = sell.Filled == 0;
-            buyer.Frozen -= LotCost(c.Info, buy.Price, 1, q, buyFirst);
-            buyer.Funds -= LotCost(c.Info, price, 1, q, buyFirst);
+            buyer.Frozen -= LotCost(c.Info, buy.Price, 1, q);
+            buyer.Funds -= LotCost(c.Info, price, 1, q);
             Position bp = Pos(buy.UserID, c.Info.CommodityID);
             bp.Cost = (bp.Cost * bp.Qty + price * q) / (bp.Qty + q);
             bp.Qty += q;
@@ -320,7 +319,7 @@ namespace TradeLibrary.Zenvovel
             double liqpl = (price - sp.Cost) * c.Info.CtrtSize * q;
             sp.Frozen -= q;
             sp.Qty -= q;
-            double comm = Commission(c.Info, price, q, sellFirst);
+            double comm = Commission(c.Info, price, q);
             seller.Funds += price * c.Info.CtrtSize * q - comm;
             foreach (OrderRec o in new OrderRec[] { buy, sell })
             {
@@ -334,7 +333,7 @@ namespace TradeLibrary.Zenvovel
                 t.BuySell = o.BuySell;
                 t.Price = price;
                 t.Qty = q;
-                t.Comm = Commission(c.Info, price, q, o == buy ? buyFirst : sellFirst);
+                t.Comm = Commission(c.Info, price, q);
                 t.Liqpl = o == sell ? liqpl : 0;
                 trades.Add(t);
                 tradeOwner[t.TradeNo] = o.UserID;
@@ -362,7 +361,7 @@ namespace TradeLibrary.Zenvovel
                     return Fail(res, "委托单" + req.OrderNo + "已成交或已撤单");
                 Commodity c = commodities[o.CommodityID];
                 if (o.BuySell == 1)
-                    accounts[o.UserID].Frozen -= LotCost(c.Info, o.Price, 1, o.Balance, o.Filled == 0);
+                    accounts[o.UserID].Frozen -= LotCost(c.Info, o.Price, 1, o.Balance);
                 else
                     Pos(o.UserID, o.CommodityID).Frozen -= o.Balance;
                 o.Status = 4;

@@ -98,6 +98,26 @@ namespace TradeClientApp.Tests
             WaitFor(() => false, milliseconds);
         }
 
+        /// <summary>Closes the next window with this title once it is shown, as its close box does.</summary>
+        public static void CloseWhenShown(string title)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Text == title)
+                    {
+                        timer.Dispose();
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         public void Select(string node)
         {
             TreeNode[] found = Form.treeView.Nodes.Find(node, true);

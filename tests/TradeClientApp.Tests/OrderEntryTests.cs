@@ -1,9 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
+using TradeInterface.Zenvovel.ISSUE;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using Xunit;
 using static TradeClientApp.Tests.AppFixture;
@@ -43,6 +46,27 @@ namespace TradeClientApp.Tests
             config.number = number;
             fx.Status = string.Empty;
             fx.Manager.orderOperator.OrderStart(code, "left", (short)(bySell == 1 ? 0 : 1), config);
+        }
+
+        /// <summary>Passes every call on to the trade library and keeps the last order request.</summary>
+        private class OrderRecorder : RealProxy
+        {
+            private readonly ITradeLibrary library;
+            public OrderRequestVO Sent;
+
+            public OrderRecorder(ITradeLibrary library) : base(typeof(ITradeLibrary))
+            {
+                this.library = library;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object result = call.MethodBase.Invoke(library, call.Args);
+                if (call.MethodName == "Order")
+                    Sent = (OrderRequestVO)call.Args[0];
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
         }
 
         /// <summary>Sends WM_KEYDOWN, as a key pressed in the box arrives.</summary>
@@ -218,6 +242,17 @@ namespace TradeClientApp.Tests
             Assert.Equal("数量不符合要求！商品最小变动数量为【100】", fx.Status);
             Start("600001", 1, 10, 20000);
             Assert.Equal(string.Empty, fx.Status);
+            object info = Global.ht_CommodityInfo["600003"];
+            Global.ht_CommodityInfo.Remove("600003");
+            try
+            {
+                Start("600003", 1, 200, 1);
+                Assert.Equal("输入的商品不存在！", fx.Status);
+            }
+            finally
+            {
+                Global.ht_CommodityInfo["600003"] = info;
+            }
             Pump(300);
             Assert.Equal(before, fx.OrderCount());
         }
@@ -241,6 +276,38 @@ namespace TradeClientApp.Tests
             foreach (Form f in Application.OpenForms)
                 if (f.Text == title) return f;
             return null;
+        }
+
+        [Fact]
+        public void SellPreferringYesterdaysHoldingsIsSentWithCloseModeOneOnBothOrderPaths()
+        {
+            ITradeLibrary library = Global.TradeLibrary;
+            OrderRecorder recorder = new OrderRecorder(library);
+            int closeMode = IniData.GetInstance().CloseMode;
+            IniData.GetInstance().CloseMode = 2;
+            Global.TradeLibrary = (ITradeLibrary)recorder.GetTransparentProxy();
+            try
+            {
+                OrderConfig config = new OrderConfig();
+                config.commodityID = "600001";
+                config.bySell = 2;
+                config.price = 10.9;
+                config.number = 100;
+                config.timeFlag = 2;
+                fx.Manager.orderOperator.OrderStart("600001", "left", 1, config);
+                Assert.True(WaitFor(() => recorder.Sent != null));
+                Assert.Equal(1, recorder.Sent.CloseMode);
+                recorder.Sent = null;
+                Assert.True(fx.Manager.orderOperator.OrderStart("600001", config));
+                Assert.Equal(1, recorder.Sent.CloseMode);
+            }
+            finally
+            {
+                Global.TradeLibrary = library;
+                IniData.GetInstance().CloseMode = closeMode;
+                fx.Cancel(fx.LastOrder().OrderNo);
+                fx.Cancel(fx.LastOrder().OrderNo - 1);
+            }
         }
 
         [Fact]
@@ -335,7 +402,7 @@ namespace TradeClientApp.Tests
             c.CommType = 2;
             c.BOpenComm = 5;
             double funds = Global.TradeLibrary.GetFirmFunds(Global.UserID).RealFunds;
-            Assert.Equal((int)((funds - 5) / 10), fx.Manager.orderOperator.CalculatLargestTradeNum(c, 10, 1, 1, 0, "1", ""));
+            Assert.Equal((int)(funds / (10 + 5)), fx.Manager.orderOperator.CalculatLargestTradeNum(c, 10, 1, 1, 0, "1", ""));
             c.MarginType = 1;
             c.BMargin = 20;
             c.BMargin_g = 5;
@@ -396,6 +463,16 @@ namespace TradeClientApp.Tests
             aio.Number = 10;
             aio.BuyOrSell = 2;
             aio.CommodityID = "600002";
+            AppointInputOrder unknown = new AppointInputOrder();
+            unknown.CommodityID = "999999";
+            unknown.BuyOrSell = 2;
+            unknown.Price = 10;
+            InputWindow noEstimate = new InputWindow(unknown, info);
+            noEstimate.Show();
+            Pump(300);
+            Get<TextBox>(noEstimate, "InputBox").Text = "30";
+            Assert.Equal("30", Get<TextBox>(noEstimate, "InputBox").Text);
+            noEstimate.Close();
             InputWindow input = new InputWindow(aio, info);
             input.Show();
             Pump(300);
@@ -418,6 +495,10 @@ namespace TradeClientApp.Tests
                 add.Show();
                 Get<TextBox>(add, "txtPositionsName").Text = "三成";
                 Get<TextBox>(add, "txtNum").Text = "3";
+                Get<TextBox>(add, "txtBig").Text = "十";
+                CloseWhenShown("提示");
+                Get<Button>(add, "BtnSure").PerformClick();
+                Assert.Equal(saved, File.ReadAllText(file));
                 Get<TextBox>(add, "txtBig").Text = "10";
                 Get<Button>(add, "BtnSure").PerformClick();
                 Global.LoadCustomList();

@@ -22,13 +22,16 @@ namespace TradeClientApp.Tests
             string saved = File.ReadAllText(ini);
             try
             {
-                new IniData();
+                int popStay = new IniData().PopStay;
                 using (UserSet us = new UserSet())
                 {
                     us.Show();
                     ((ComboBox)us.Controls.Find("cobDelegateConfirmYN", true)[0]).SelectedIndex = 1;
                     ((ComboBox)us.Controls.Find("cobRevorkeConfirmYN", true)[0]).SelectedIndex = 1;
+                    ((ComboBox)us.Controls.Find("cobDefaultBuyCount", true)[0]).SelectedIndex = 6;
+                    ((ComboBox)us.Controls.Find("cobDefaultSellCount", true)[0]).SelectedIndex = 7;
                     ((TextBox)us.Controls.Find("txtSingleCap", true)[0]).Text = "250";
+                    ((TextBox)us.Controls.Find("txtPopStay", true)[0]).Text = "";
                     ((TextBox)us.Controls.Find("txtNoOperate", true)[0]).Text = "12";
                     ((Button)us.Controls.Find("BtnOK", true)[0]).PerformClick();
                     Assert.Equal(DialogResult.OK, us.DialogResult);
@@ -39,7 +42,15 @@ namespace TradeClientApp.Tests
                 Assert.Equal(1, fresh.ShowDialog);
                 Assert.Equal(1, fresh.RevorkeConfirmYN);
                 Assert.Equal(250, fresh.BillCountUp);
+                Assert.Equal(popStay, fresh.PopStay);
                 Assert.Equal(12, fresh.LockTime);
+                Assert.Equal(6, fresh.DefaultBuyCount);
+                Assert.Equal(8, fresh.DefaultSellCount);
+                using (UserSet again = new UserSet())
+                {
+                    again.Show();
+                    Assert.Equal(7, ((ComboBox)again.Controls.Find("cobDefaultSellCount", true)[0]).SelectedIndex);
+                }
             }
             finally
             {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
+using ToolsLibrary.util;
 
 namespace TradeClientApp.MyControl
 {
@@ -792,9 +793,9 @@ namespace TradeClientApp.MyControl
             i = IniData.GetInstance().DefaultBuyCount;
             if (i != this.cobDefaultBuyCount.SelectedIndex)
             {
-                // Only indexes 0 to 5 are copied here. cobDefaultBuyCount lists seven fixed items
-                // plus one entry per element of Global.list. So picking "1/6" (index 6) or any
-                // custom entry (index 7 and up) rewrites the key with the old value.
+                // cobDefaultBuyCount lists seven fixed items plus one entry per element of
+                // Global.list. The fixed ones are stored as their index. The quantity menus hold
+                // 自定义 at index 7, so a custom entry is stored one index further on.
                 if (cobDefaultBuyCount.SelectedIndex == 0)
                     IniData.GetInstance().DefaultBuyCount = 0;
                 else if (cobDefaultBuyCount.SelectedIndex == 1)
@@ -807,6 +808,10 @@ namespace TradeClientApp.MyControl
                     IniData.GetInstance().DefaultBuyCount = 4;
                 else if (cobDefaultBuyCount.SelectedIndex == 5)
                     IniData.GetInstance().DefaultBuyCount = 5;
+                else if (cobDefaultBuyCount.SelectedIndex == 6)
+                    IniData.GetInstance().DefaultBuyCount = 6;
+                else if (cobDefaultBuyCount.SelectedIndex > 6)
+                    IniData.GetInstance().DefaultBuyCount = cobDefaultBuyCount.SelectedIndex + 1;
 
                 ini.IniWriteValue("Set", "DefaultBuyCount", IniData.GetInstance().DefaultBuyCount.ToString());
             }
@@ -837,8 +842,7 @@ namespace TradeClientApp.MyControl
             i = IniData.GetInstance().DefaultSellCount;
             if (i != this.cobDefaultSellCount.SelectedIndex)
             {
-                // Same limit as the buy quantity. Indexes 0 to 5 are copied, and index 6 or any
-                // custom item appended from Global.list is not.
+                // Same mapping as the buy quantity.
                 if (cobDefaultSellCount.SelectedIndex == 0)
                     IniData.GetInstance().DefaultSellCount = 0;
                 else if (cobDefaultSellCount.SelectedIndex == 1)
@@ -851,15 +855,17 @@ namespace TradeClientApp.MyControl
                     IniData.GetInstance().DefaultSellCount = 4;
                 else if (cobDefaultSellCount.SelectedIndex == 5)
                     IniData.GetInstance().DefaultSellCount = 5;
+                else if (cobDefaultSellCount.SelectedIndex == 6)
+                    IniData.GetInstance().DefaultSellCount = 6;
+                else if (cobDefaultSellCount.SelectedIndex > 6)
+                    IniData.GetInstance().DefaultSellCount = cobDefaultSellCount.SelectedIndex + 1;
 
                 ini.IniWriteValue("Set", "DefaultSellCount", IniData.GetInstance().DefaultSellCount.ToString());
             }
 
-            // BillCountUp is written on every save, whether or not it changed. int.Parse throws on
-            // empty or non-numeric text, and also on values outside the int range. When it throws,
-            // this save stops here. Settings already written above stay in the ini file, and
-            // nothing below is stored.
-            IniData.GetInstance().BillCountUp = int.Parse(txtSingleCap.Text.Trim());
+            // BillCountUp is written on every save, whether or not it changed. Empty or non-numeric
+            // text, or a value outside the int range, keeps the value in memory.
+            IniData.GetInstance().BillCountUp = Tools.StrToInt(txtSingleCap.Text.Trim(), IniData.GetInstance().BillCountUp);
             ini.IniWriteValue("Set", "BillCountUp", IniData.GetInstance().BillCountUp.ToString());
             #endregion
 
@@ -887,9 +893,9 @@ namespace TradeClientApp.MyControl
                 ini.IniWriteValue("Set", "TradeReturn", IniData.GetInstance().TradeReturn.ToString());
             }
 
-            // PopStay is written on every save, like BillCountUp. Empty or non-numeric text throws
-            // here, so the quick-trade and interface settings below are not reached.
-            IniData.GetInstance().PopStay = int.Parse(txtPopStay.Text.Trim());
+            // PopStay is written on every save, like BillCountUp, and keeps the value in memory on
+            // empty or non-numeric text.
+            IniData.GetInstance().PopStay = Tools.StrToInt(txtPopStay.Text.Trim(), IniData.GetInstance().PopStay);
             ini.IniWriteValue("Set", "PopStay", IniData.GetInstance().PopStay.ToString());
 
             i = IniData.GetInstance().DelegateSucessConfirmYN;
@@ -905,12 +911,12 @@ namespace TradeClientApp.MyControl
 
             #region 界面设置
 
-            // The refresh interval is parsed as a double. Any value below 1 (for example 0.5 or 0)
-            // shows a message and skips the whole else branch. In that case the lock time, start
-            // page, cancel confirmation, tab clearing, double-click switch, unlock attempt limit,
-            // focus target and language are all left unsaved. Settings handled above this line
-            // have already been written by then.
-            double aa = double.Parse(txtSelFormAutoRrefren.Text.Trim());
+            // The refresh interval is parsed as a double, and text that is not a number counts as 0.
+            // Any value below 1 (for example 0.5 or 0) shows a message and skips the whole else
+            // branch. In that case the lock time, start page, cancel confirmation, tab clearing,
+            // double-click switch, unlock attempt limit, focus target and language are all left
+            // unsaved. Settings handled above this line have already been written by then.
+            double aa = Tools.StrToDouble(txtSelFormAutoRrefren.Text.Trim());
             if (aa < 1)
             {
                 System.Windows.Forms.MessageBox.Show(Global.ToTraditionalChinese("刷新时间不能为0，至少为1"), "提示",
@@ -922,8 +928,8 @@ namespace TradeClientApp.MyControl
                 ini.IniWriteValue("Set", "SelFormAutoRrefren", IniData.GetInstance().SelFormAutoRrefren.ToString());
 
                 // LockTime is parsed as a whole number of minutes. Non-integer text such as "1.5"
-                // throws here, after SelFormAutoRrefren has already been written.
-                IniData.GetInstance().LockTime = int.Parse(txtNoOperate.Text.Trim());
+                // keeps the value in memory.
+                IniData.GetInstance().LockTime = Tools.StrToInt(txtNoOperate.Text.Trim(), IniData.GetInstance().LockTime);
                 ini.IniWriteValue("Set", "LockTime", IniData.GetInstance().LockTime.ToString());
 
                 i = IniData.GetInstance().LogDefaultPag;
@@ -1073,7 +1079,8 @@ namespace TradeClientApp.MyControl
 
                 this.cobDefaultBuyCount.Items.Add(mmm);
             }
-            this.cobDefaultBuyCount.SelectedIndex = IniData.GetInstance().DefaultBuyCount;
+            // A custom position is stored one index further on than it is listed here.
+            this.cobDefaultBuyCount.SelectedIndex = IniData.GetInstance().DefaultBuyCount > 7 ? IniData.GetInstance().DefaultBuyCount - 1 : IniData.GetInstance().DefaultBuyCount;
 
             this.cobDefaultSellPrice.Items.Clear();
             this.cobDefaultSellPrice.Items.Add(Global.ToTraditionalChinese("空"));
@@ -1101,7 +1108,7 @@ namespace TradeClientApp.MyControl
 
                 this.cobDefaultSellCount.Items.Add(mmm);
             }
-            this.cobDefaultSellCount.SelectedIndex = IniData.GetInstance().DefaultSellCount;
+            this.cobDefaultSellCount.SelectedIndex = IniData.GetInstance().DefaultSellCount > 7 ? IniData.GetInstance().DefaultSellCount - 1 : IniData.GetInstance().DefaultSellCount;
 
             // Text fields are filled with the default ToString of the stored number, and UseSet
             // parses them back. SelFormAutoRrefren is a double, so a value such as 2.5 shows as
