@@ -512,7 +512,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 				{
 					treeNodeChange.ChangeToHolding();
 					operationManager.CurrentPage = MyControl.TreeOperator.Holding;
-					bool isNoActiveStatus = !Global.IsFundInfoRefresh && Global.treeViewWaitTime < Tools.StrToInt((string)Global.HTConfig["MaxIdleOnMoudel"],5);
+					bool isNoActiveStatus = !Global.IsHoldingRefresh && Global.treeViewWaitTime < Tools.StrToInt((string)Global.HTConfig["MaxIdleOnMoudel"],5);
 					if(!isNoActiveStatus)
 					{
 						operationManager.selectHolding.QueryHoldingDetailInfoLoad();
@@ -702,7 +702,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
 						{
 							serverTime = DateTime.Now;
 						}
-						Global.ServerTime = serverTime;
+						// The clock ticks on the UI thread, so the fresh server time is set there too.
+						HandleCreated();
+						this.Invoke(new MethodInvoker(delegate { Global.ServerTime = serverTime; }));
 						this.status.Text = Global.ToTraditionalChinese("连接 ")+res.TradeSite.ToString();
 					}
 					//刷新轮播通知
@@ -742,7 +744,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 							WaitCallback waitCallback = new WaitCallback(displayTradeInfo);
 							this.Invoke(waitCallback, new object[] { strTrade });
 						}
-						if(res.TradeMessageList[0].OrderNO > 0)
+						if(res.TradeMessageList != null && res.TradeMessageList.Count > 0 && res.TradeMessageList[0].OrderNO > 0)
 						{
 							Global.IsRefrshOrderInfoBuffer = true;
 							Global.IsRefrshTradeInfoBuffer = true;
@@ -833,8 +835,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
 		#region 调用方法方法
 		private void HandleCreated()
 		{
-			// Only the pool-thread poll calls this. It checks every 100 ms and has no timeout.
-			while(!this.IsHandleCreated)
+			// Only the pool-thread poll calls this. It checks every 100 ms until the handle exists or
+			// the form is disposed.
+			while(!this.IsHandleCreated && !this.IsDisposed)
 			{
 				Thread.Sleep(100);
 			}
@@ -1218,6 +1221,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
 				if (nodeFont == null) nodeFont = this.treeView.Font;
 				e.Graphics.FillRectangle(myBrus1, e.Bounds);
                 e.Graphics.DrawString(nodeText, nodeFont, myBrus2, e.Bounds);//设置树形菜单文本
+				myBrus1.Dispose();
+				myBrus2.Dispose();
 			}
 			else
 			{

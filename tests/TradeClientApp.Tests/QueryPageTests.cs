@@ -282,7 +282,7 @@ namespace TradeClientApp.Tests
         [Fact]
         public void HoldingsDetailAndSummaryAndDoubleClickToSell()
         {
-            Global.IsFundInfoRefresh = true;
+            Global.IsHoldingRefresh = true;
             Control page = Page("Holding");
             Assert.IsType<Holding>(page);
             DataGridView detail = Get<DataGridView>(page, "dgHolding");
