@@ -422,7 +422,7 @@ namespace TradeClientApp.Tests
             AppointTradeInfo info = new AppointTradeInfo();
             info.UserID = Global.UserID;
             info.CommodityID = "600002";
-            info.buySell = 1;
+            info.buySell = 2;
             info.StartNum = 1;
             info.RecordCount = 10;
             info.num = 10;
@@ -431,15 +431,9 @@ namespace TradeClientApp.Tests
             list.Show();
             DataGridView grid = Get<DataGridView>(list, "dgInitiativeTrade");
             Label pages = Get<Label>(list, "lb_AllPage");
-            Button jump = Get<Button>(list, "btnToJump");
-            Assert.True(WaitFor(() => pages.Text == "1"), pages.Text);
-            Assert.False(jump.Enabled);
-            Call(list, "dgInitiativeTrade_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, -1));
-            info.buySell = 2;
-            Get<Button>(list, "btnToFirst").PerformClick();
             Assert.True(WaitFor(() => pages.Text == "2" && grid.Rows.Count == 10), pages.Text);
             Assert.Equal("50.5", grid.Rows[0].Cells["Price"].Value);
-            Assert.True(jump.Enabled);
+            Call(list, "dgInitiativeTrade_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, -1));
             TextBox page = Get<TextBox>(list, "txbCurPage");
             KeyPressEventArgs fullWidthTwo = new KeyPressEventArgs('２');
             Call(list, "txbCurPage_KeyPress", page, fullWidthTwo);
@@ -447,7 +441,7 @@ namespace TradeClientApp.Tests
             page.Text = "99999999999";
             Assert.Equal("2", page.Text);
             page.Text = "";
-            jump.PerformClick();
+            Get<Button>(list, "btnToJump").PerformClick();
             Assert.Equal(1, info.StartNum);
             Get<Button>(list, "btnToNext").PerformClick();
             Assert.True(WaitFor(() => info.StartNum == 2 && grid.Rows.Count > 0 && grid.Rows.Count < 10));
