@@ -36,8 +36,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         public OrderInfo.SetStatusStrip setStatusStrip;
         private OrderInfo.SetOrderInfo SetOrderInfos;
         private OrderInfo.SetFundInfo SetFundsInfo;
-        private OrderInfo.CommdityInfoCallback commdityInfo;//商品名称通知
-        private OrderInfo.NumericQtyInfoCallback numericQtyInfo;//数量小数位数
         private System.Windows.Forms.ListBox lbmain;
         private OwnDrawControl.Zenvovel.Control.MyComboBox.ComboBoxEx currentComboBox;
         private OrderInfo.StringObjCallback fillGNText;

@@ -63,8 +63,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private OperationManager operationManager = OperationManager.GetInstance();
         //预埋委托回调函数
         public PreDelegate.PreDelegateFill preDelegateFill;
-        //预埋委托ID组
-        private string[] idColumns = null;
 
         public PreDelegate()
         {
@@ -460,9 +458,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 if (mForm.isOK)
                 {
                     selected = selected.Remove(selected.Length - 1);
-                    this.idColumns = selected.Split('_');
                     // Each send keeps its own ids, even when another send starts before it ends.
-                    string[] ids = this.idColumns;
+                    string[] ids = selected.Split('_');
                     WaitCallback orderProcess = delegate(object orders) { OrderPreDelegateThread(orders, ids); };
                     ThreadPool.QueueUserWorkItem(orderProcess, orderQueue);
                 }
