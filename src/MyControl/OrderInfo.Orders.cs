@@ -226,7 +226,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     order.IsAnonymous = 1;
                 }
 
-                operationManager.orderOperator.OrderStart(CobComCodeS.Text, "right", (short)3, order);
+                operationManager.orderOperator.OrderStart(CobComCodeS.Text, "right", 3, order);
             }
             else if (this.NudPriceS.Text.Length <= 0)
             {
@@ -253,7 +253,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void SetControlCommNotExistR()
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("输入的" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "不存在！"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("输入的" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "不存在！"), Global.ErrorColor, true);
             BtnS.Visible = true;
             CobComCodeS.Focus();
         }
@@ -262,7 +262,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region [数量为０]
         private void SetControlNumZeroR()
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("数量不能为０！"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("数量不能为０！"), Global.ErrorColor, true);
             BtnS.Visible = true;
             NudNumS.Focus();
         }
@@ -275,7 +275,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <param name="MinNum"></param>
         private void SetControlNumErrorR(string MinNum)
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("数量不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + MinNum + "】"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("数量不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + MinNum + "】"), Global.ErrorColor, true);
             BtnS.Visible = true;
             NudNumS.Focus();
         }
@@ -287,7 +287,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void SetControlPriceErrorR(string Spread)
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("价格不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "价格最小变动价位为【" + Spread + "】"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("价格不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "价格最小变动价位为【" + Spread + "】"), Global.ErrorColor, true);
             BtnS.Visible = true;
         }
         #endregion
@@ -308,7 +308,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void SetControlCommNotExist()
         {
 
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("输入的" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "不存在！"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("输入的" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "不存在！"), Global.ErrorColor, true);
             BtnB.Visible = true;
             cobComCodeB.Focus();
         }
@@ -317,7 +317,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region [数量为０]
         private void SetControlNumZero()
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("数量不能为０！"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("数量不能为０！"), Global.ErrorColor, true);
             BtnB.Visible = true;
             NudNumB.Focus();
         }
@@ -326,7 +326,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region [数量不符合要求]
         private void SetControlNumError(string MinNum)
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("数量不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + MinNum + "】"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("数量不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + MinNum + "】"), Global.ErrorColor, true);
             BtnB.Visible = true;
             NudNumB.Focus();
         }
@@ -335,7 +335,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region [价格不符合要求]
         private void SetControlPriceError(string Spread)
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("价格不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "价格最小变动价位为【" + Spread + "】"), Global.ErrorColor, true);
+            setStatusStrip(Global.ToTraditionalChinese("价格不符合要求！" + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "价格最小变动价位为【" + Spread + "】"), Global.ErrorColor, true);
             BtnB.Visible = true;
         }
         #endregion
@@ -349,7 +349,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void SetControlOrderPre(string result, Color color)
         {
-            ((SetStatusStrip)setStatusStrip).Invoke(result, color, true);
+            setStatusStrip(result, color, true);
             // Focus moves only when the result equals the converted success text exactly. Any
             // change to that wording or its conversion stops the focus jump.
             if (result.Equals(Global.ToTraditionalChinese("添加预埋委托成功！")))
@@ -429,7 +429,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     }
                 }
 
-                ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese("成功委托"), Global.RightColor, true);
+                setStatusStrip(Global.ToTraditionalChinese("成功委托"), Global.RightColor, true);
                 // DelegateSucessConfirmYN 0 adds a modal confirmation on top of the status-bar
                 // message.
                 if (IniData.GetInstance().DelegateSucessConfirmYN == 0)
@@ -458,7 +458,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 else
                 {
-                    ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese(responseInfo.RetMessage),
+                    setStatusStrip(Global.ToTraditionalChinese(responseInfo.RetMessage),
                     Global.ErrorColor, true);
                 }
             }
@@ -505,7 +505,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 string tsp = Global.M_ResourceManager.GetString("TradeStr_CommodityName") + ":" + commodityInfo.CommodityName
                    + "  价格区间:" + commodityInfo.SpreadDown + " – " + commodityInfo.SpreadUp;
-                ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese(tsp), Global.RightColor, true);
+                setStatusStrip(Global.ToTraditionalChinese(tsp), Global.RightColor, true);
                 // Price decimals follow the tick size (Spread). For example, 0.05 gives 2 places,
                 // 0.5 gives 1 and 5 gives 0.
                 if (commodityInfo.Spread < 0.1)
@@ -578,7 +578,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
             }
 
-            ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese(strPriceRange), Global.RightColor, true);
+            setStatusStrip(Global.ToTraditionalChinese(strPriceRange), Global.RightColor, true);
         }
         #endregion
         #endregion
@@ -683,7 +683,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // KeyValue % 48 gives the digit for both top-row and keypad keys. For example, '5'
                 // is 53 and keypad 5 is 101, and both give 5. When the value is just that digit,
                 // the caret goes to the end so typing continues after it.
-                if ((decimal)(e.KeyValue % 48) == (decimal)(nud.Value))
+                if (e.KeyValue % 48 == nud.Value)
                 {
                     nud.Select(nud.Value.ToString().Length, 0);
                 }
@@ -822,7 +822,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     string strMinQty = Global.M_ResourceManager.GetString("TradeStr_CommodityName") + "：" + commodityInfo.CommodityName + "   "
                             + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + commodityInfo.MinQty + "】";
 
-                    ((SetStatusStrip)setStatusStrip).Invoke(Global.ToTraditionalChinese(strMinQty), Global.RightColor, true);
+                    setStatusStrip(Global.ToTraditionalChinese(strMinQty), Global.RightColor, true);
                 }
             }
         }

@@ -383,8 +383,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
                 if (i != -1)
                 {
-                    ((Control)currentComboBox).Focus();
-                    ((Control)currentComboBox).Text = name;
+                    currentComboBox.Focus();
+                    currentComboBox.Text = name;
                 }
                 // The list is hidden on every selected click, even when no match was found.
                 lbmain.Visible = false;

@@ -138,7 +138,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             DataViewAddQueryF8Sum(dgPreDelegate);
             for (int i = 0; i < dgPreDelegate.Columns.Count; i++)
             {
-                ColItemInfo item = (ColItemInfo)operationManager.preOrderItemInfo.m_htItemInfo[(object)dgPreDelegate.Columns[i].Name];
+                ColItemInfo item = (ColItemInfo)operationManager.preOrderItemInfo.m_htItemInfo[dgPreDelegate.Columns[i].Name];
                 if (item == null)
                     continue;
                 dgPreDelegate.Columns[i].HeaderText = item.name;

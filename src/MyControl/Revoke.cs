@@ -867,7 +867,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                             this.dgDayOrder.Columns.Add(strItemArray[i], colItemInfo.name);
                         }
                         this.dgDayOrder.Columns[strItemArray[i]].MinimumWidth = colItemInfo.width;
-                        this.dgDayOrder.Columns[strItemArray[i]].FillWeight = (float)colItemInfo.width;
+                        this.dgDayOrder.Columns[strItemArray[i]].FillWeight = colItemInfo.width;
                         this.dgDayOrder.Columns[strItemArray[i]].DefaultCellStyle.Format = colItemInfo.format;
                         this.dgDayOrder.Columns[strItemArray[i]].DataPropertyName = strItemArray[i];
                         wid += colItemInfo.width;

@@ -1041,7 +1041,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                         // result.
                         for (int i = 0; i < holdingInfoList.Count; i++)
                         {
-                            HoldingInfo holdingInfo = (HoldingInfo)holdingInfoList[i];
+                            HoldingInfo holdingInfo = holdingInfoList[i];
                             if (B_SType == 1)
                             {
                                 Max = holdingInfo.SellVHolding;
