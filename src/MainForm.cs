@@ -156,7 +156,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			//构造函数
 			InitializeComponent();
 			//初始化窗体配置信息并得到title
-			IniData initData = new IniData();
+			new IniData();
 			GetTitle();
 			//锁定界面初始化
 			FillLockControl();
@@ -346,7 +346,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 		/// </summary>
 		private void GetTradeInfo()
 		{
-			int nCommodity = operationManager.dataProcess.GetCommodity();
+			operationManager.dataProcess.GetCommodity();
 			operationManager.dataProcess.GetFirmInfoList();
 			MarketQueryRequestVO reqVO = new MarketQueryRequestVO();
 			reqVO.UserID = Global.UserID;
@@ -365,7 +365,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 				}
 			}
 			XmlDataSet xmldataSet = new XmlDataSet(Global.ConfigPath + Global.PreDelegateXml);
-			bool tmpBool = xmldataSet.WriteNewXml(Global.ConfigPath + Global.PreDelegateXml, Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
+			xmldataSet.WriteNewXml(Global.ConfigPath + Global.PreDelegateXml, Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
 		}
 		#endregion
 
@@ -1096,7 +1096,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			this.TsmSimp.Visible = true;
 			this.menuStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
 
-			this.menuStrip.BackgroundImage = menuStrip.BackgroundImage = ((System.Drawing.Image)(new System.ComponentModel.ComponentResourceManager(typeof(MainForm)).GetObject("menuStrip.BackgroundImage")));
+			this.menuStrip.BackgroundImage = ((System.Drawing.Image)(new System.ComponentModel.ComponentResourceManager(typeof(MainForm)).GetObject("menuStrip.BackgroundImage")));
 		}
 
 		private void MainForm_Resize(object sender, System.EventArgs e)

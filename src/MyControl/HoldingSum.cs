@@ -305,8 +305,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 if (operationManager.holdingItemInfo.m_strItems != null && operationManager.holdingItemInfo.m_htItemInfo.Count > 0)
                 {
                     string strHoldingSumItems = operationManager.holdingItemInfo.m_strItems;
-                    string strHoldingSumInfo = strHoldingSumItems;
-                    string[] arrayHoldingSumItems = strHoldingSumInfo.Split(new char[] { ';' });
+                    string[] arrayHoldingSumItems = strHoldingSumItems.Split(new char[] { ';' });
 
                     for (int i = 0; i < arrayHoldingSumItems.Length; i++)
                     {

@@ -164,13 +164,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                                 this.NudPriceB.Focus();
                             }
                     }
-                    
-                // The text is built here but never displayed or stored.
-                if (commodityInfo.MinQty != 0)
-                {
-                    string str = Global.M_ResourceManager.GetString("TradeStr_CommodityName") + "：" + commodityInfo.CommodityName + "   " + Global.M_ResourceManager.GetString("TradeStr_Commodity") + "最小变动数量为【" + commodityInfo.MinQty + "】";
-                    
-                }
             }
         }
 
@@ -264,16 +257,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void UpdateNum()
         {
-            ToolStripItemClickedEventArgs tt = null;
             if ((this.State == 0) || (this.State == 3))
             {
-                tt = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-                contextMenuStripNum_ItemClicked(null, tt);
+                contextMenuStripNum_ItemClicked(null, new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]));
             }
             else if (this.State == 1)
             {
-                tt = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-                contextMenuStripNum_ItemClicked(null, tt);
+                contextMenuStripNum_ItemClicked(null, new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]));
             }
             else
             {
@@ -291,7 +281,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void UpdateNumCallBack(long maxNum)
         {
-            ToolStripItemClickedEventArgs tt = null;
             if ((this.State == 0) || (this.State == 3))
             {
                 int temp = IniData.GetInstance().DefaultBuyCount;//最大化
@@ -305,8 +294,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (temp > 7)
                 {
-                    tt = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]);
-                    conMenStripNum_ItemClicked(null, tt);
+                    conMenStripNum_ItemClicked(null, new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultBuyCount]));
                 }
             }
             else if (this.State == 1)
@@ -320,8 +308,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (temp > 7)
                 {
-                    tt = new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
-                    conMenStripNum_ItemClicked(null, tt);
+                    conMenStripNum_ItemClicked(null, new ToolStripItemClickedEventArgs(contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]));
                 }
             }
         }
@@ -331,9 +318,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void UpdateNumS()
         {
-            ToolStripItemClickedEventArgs tt = null;
-                tt = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
-                contextMenuStripNumS_ItemClicked_1(null, tt);
+            contextMenuStripNumS_ItemClicked_1(null, new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]));
         }
 
         /// <summary>
@@ -343,7 +328,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             if (this.State == 3)
             {
-                ToolStripItemClickedEventArgs tt = null;
                 int temp = IniData.GetInstance().DefaultSellCount;//最大化
                 if (temp > 0 && temp < 7)
                 {
@@ -353,8 +337,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (temp > 7)
                 {
-                    tt = new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
-                    contextMenuStripNumS_ItemClicked(null, tt);
+                    contextMenuStripNumS_ItemClicked(null, new ToolStripItemClickedEventArgs(contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]));
                 }
             }
         }
@@ -736,15 +719,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             try
             {
-                IntPtr hHTWnd;
-                hHTWnd = new IntPtr();
-
-                Process[] localByNameExe = Process.GetProcesses();
-                foreach (Process process in localByNameExe)
+                foreach (Process process in Process.GetProcesses())
                 {
                     if (process.MainWindowTitle.Contains(Global.ToTraditionalChinese("示例行情系统")))
                     {
-                        hHTWnd = process.MainWindowHandle;
+                        IntPtr hHTWnd = process.MainWindowHandle;
                         try
                         {
                             SendData(code, Global.HTConfig["MarketId"].ToString(), this.Handle, hHTWnd);

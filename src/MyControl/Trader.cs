@@ -239,8 +239,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 if (operationManager.tradeItemInfo.m_strItems != null && operationManager.tradeItemInfo.m_htItemInfo.Count > 0)
                 {
                     string strTradeItems = operationManager.tradeItemInfo.m_strItems;
-                    string strTradeInfo = strTradeItems;
-                    string[] arrayTradeItems = strTradeInfo.Split(new char[] { ';' });
+                    string[] arrayTradeItems = strTradeItems.Split(new char[] { ';' });
 
                     for (int i = 0; i < arrayTradeItems.Length; i++)
                     {

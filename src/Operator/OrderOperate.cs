@@ -511,8 +511,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             requestVO.StartNum = 1;
             requestVO.RecordCount = 10;
             OrderQueryBSOneRepsponseVO repsponseVO = Global.TradeLibrary.BSOneQuery(requestVO);
-            List<M_BSOneInfo> bSOneInfoList = repsponseVO.OrderInfoList;
-            return bSOneInfoList;
+            return repsponseVO.OrderInfoList;
         }
         
      
@@ -522,10 +521,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <param name="o">参数为商品ID</param>
         public bool OrderStart(object o, OrderConfig config)
         {
-            bool b = false;
             orderConfig = config;
-            b = ThreadO_CommodityInfoNew(o);
-            return b;
+            return ThreadO_CommodityInfoNew(o);
         }
         /// <summary>
         /// 获取交投信息(无提示和日志,外面加提示)
@@ -557,10 +554,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             // Any exception while building or sending the order is reported only as false.
             try
             {
-                bool b = false;
                 OrderRequestVO orderRequestVO = SetRequestInfo();
-                b = OrderNew(orderRequestVO);
-                return b;
+                return OrderNew(orderRequestVO);
             }
             catch (Exception err)
             {
@@ -894,8 +889,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
         /// <returns>会员资金</returns>
         public FirmFundsResponseVO QueryFirmFunds()
         {
-            FirmFundsResponseVO responseVO = Global.TradeLibrary.GetFirmFunds(Global.UserID);
-            return responseVO;
+            return Global.TradeLibrary.GetFirmFunds(Global.UserID);
         }
 
         /// <summary>
@@ -913,7 +907,6 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
              string CustomerID)
         {
             double Max = 0;
-            int ret = 0;
             if (O_LType == 1)//开仓
             {
                 double availableFunds = 0;//可用资金
@@ -1055,8 +1048,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                 }
             }
             // The cast truncates toward zero, e.g. 9.9 becomes 9.
-            ret = (Int32)Max;
-            return ret;
+            return (Int32)Max;
         }
 
         /// <summary>
