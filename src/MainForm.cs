@@ -978,7 +978,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void toolStripMenuExit_Click(object sender, EventArgs e)
+		private void toolStripMenuHide_Click(object sender, EventArgs e)
 		{
 			if(LockFormEvent != null)
 				LockFormEvent(sender,e);
@@ -1616,7 +1616,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			this.TsmHide.Text = "隐藏";
 			this.TsmHide.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.TsmHide.Visible = false;
-			this.TsmHide.Click += new System.EventHandler(this.toolStripMenuExit_Click);
+			this.TsmHide.Click += new System.EventHandler(this.toolStripMenuHide_Click);
 			// 
 			// TsmLock
 			// 

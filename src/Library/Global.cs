@@ -67,7 +67,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// <summary>
         /// 自定义仓位，每项为 "名称 分子 分母"
         /// </summary>
-        public static List<string> list = new List<string>();
+        public static List<string> CustomList = new List<string>();
         public static int PreOrderCount = 0;
         public static int PreOrderMaxCount = 50;
         #endregion
@@ -143,12 +143,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
         /// </summary>
         public static void LoadCustomList()
         {
-            list.Clear();
+            CustomList.Clear();
             XmlDocument doc = new XmlDocument();
             doc.Load(ConfigPath + "ISSUE_Custom.xml");
             foreach (XmlNode node in doc.GetElementsByTagName("Position"))
             {
-                list.Add(node["PositionName"].InnerText + " " + node["PositionRate"].InnerText + " " + node["PositionRatew"].InnerText);
+                CustomList.Add(node["PositionName"].InnerText + " " + node["PositionRate"].InnerText + " " + node["PositionRatew"].InnerText);
             }
         }
 

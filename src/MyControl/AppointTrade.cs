@@ -382,7 +382,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btn_Close_Click(object sender, EventArgs e)
         {
             infosStatic = null;
             this.Close();
@@ -770,7 +770,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.btn_Close.TabIndex = 2;
             this.btn_Close.Text = "取消";
             this.btn_Close.UseVisualStyleBackColor = true;
-            this.btn_Close.Click += new System.EventHandler(this.button2_Click);
+            this.btn_Close.Click += new System.EventHandler(this.btn_Close_Click);
             // 
             // lb_Price
             // 

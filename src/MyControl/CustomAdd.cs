@@ -40,11 +40,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             else
             {
-                for (int i = 0; i < Global.list.Count; i++)
+                for (int i = 0; i < Global.CustomList.Count; i++)
                 {
                     // The name is compared only with the text before the first space of each list
                     // entry. For example, "A 1 2" matches the name "A".
-                    string str = Global.list[i].Split(new char[] { ' ' })[0];
+                    string str = Global.CustomList[i].Split(new char[] { ' ' })[0];
                     if (str == txtPositionsName.Text)
                     {
                         MessageBox.Show(Global.ToTraditionalChinese("您添加的仓位已存在,请先删除或者添加其他仓位"), Global.ToTraditionalChinese("提示"), MessageBoxButtons.OK);

@@ -205,7 +205,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
         }
 
-        private void HjF3()
+        private void ColorRowsByStatus()
         {
             for (int i = 0; i < dgDayOrder.Rows.Count; i++)
             {
@@ -388,7 +388,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // Row colours and the read-only state live on grid rows, so they must be reapplied
             // every time binding completes.
-            HjF3();
+            ColorRowsByStatus();
         }
 
         //全撤
@@ -553,14 +553,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     if (messageForm.isOK == true)
                     {
                         //连接服务器
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                         DrawReferech();
                     }
                 }
                 else//不需要
                 {
                     //连接服务器
-                    operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                    operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                     DrawReferech();
                 }
             }
@@ -689,7 +689,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                         //添加到请求集合队列中
                         withDrawOrderRequestVOList.Add(withDrawOrderRequestVO);
                         //连接服务器
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                         //刷新页面
                         DrawReferech();
                     }
@@ -705,7 +705,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     //添加到请求集合队列中
                     withDrawOrderRequestVOList.Add(withDrawOrderRequestVO);
                     //连接服务器
-                    operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                    operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                     //刷新页面
                     DrawReferech();
                 }

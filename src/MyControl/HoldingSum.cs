@@ -81,7 +81,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             DataView dv = new DataView(holdingDataSet.Tables["Holding"]);
             DataViewAddHoldingSum(dv.Table.DefaultView);
             this.dgTraderGather.DataSource = dv.Table;
-            HjF5HoldingCollect(this.dgTraderGather);
+            ColorRowsByProfit(this.dgTraderGather);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 dataView.Table.Columns["AutoID"].ColumnMapping = System.Data.MappingType.Hidden;
                 dataView.Sort = " AutoID ASC,  TransactionsCode ASC,  CommodityID ASC ";
 
-                HjF5(this.dgTraderGather);
+                ColorTotalRow(this.dgTraderGather);
             }
         }
 
@@ -153,7 +153,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 订货汇总
         /// </summary>
         /// <param name="dg"></param>
-        private void HjF5HoldingCollect(DataGridView dg)
+        private void ColorRowsByProfit(DataGridView dg)
         {
             if (dg.RowCount > 0)
             {
@@ -175,8 +175,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     }
                     else
                     {
-                        double ssh = Global.PercentToDouble(dg.Rows[i].Cells["LPRatio"].Value.ToString());
-                        if (ssh >= 0)
+                        double lpRatio = Global.PercentToDouble(dg.Rows[i].Cells["LPRatio"].Value.ToString());
+                        if (lpRatio >= 0)
                         {
                             dg.Rows[i].DefaultCellStyle.ForeColor = System.Drawing.Color.Red;
                         }
@@ -193,7 +193,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// 合计行变颜色带出数据
         /// </summary>
         /// <param name="dg"></param>
-        private void HjF5(DataGridView dg)
+        private void ColorTotalRow(DataGridView dg)
         {
             if (dg.RowCount > 1 && dg.Rows[dg.RowCount - 1].Cells[0].Value.ToString().Trim() == Global.ToTraditionalChinese("合计"))
             {
@@ -236,8 +236,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgTraderGather_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             columnHeaderClickSort(dgTraderGather, e);
-            HjF5(this.dgTraderGather);
-            HjF5HoldingCollect(this.dgTraderGather);
+            ColorTotalRow(this.dgTraderGather);
+            ColorRowsByProfit(this.dgTraderGather);
         }
 
         private void columnHeaderClickSort(System.Windows.Forms.DataGridView dg, DataGridViewCellMouseEventArgs e)
@@ -391,7 +391,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void HoldingSum_Paint(object sender, PaintEventArgs e)
         {
-            HjF5HoldingCollect(this.dgTraderGather);
+            ColorRowsByProfit(this.dgTraderGather);
         }
 
         protected override void Dispose(bool disposing)

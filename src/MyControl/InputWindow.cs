@@ -13,7 +13,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
 	public class InputWindow : Form
 	{
-        private AppointInputOrder ordersssin = null;
+        private AppointInputOrder inputOrder = null;
         OperationManager operationManager = OperationManager.GetInstance();
         
         long querytimeL = 0;
@@ -21,19 +21,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         int MaxTradeNum = 0;
         AppointTradeInfo infos = new AppointTradeInfo();
 
-        public InputWindow(AppointInputOrder ordersss,AppointTradeInfo info)
+        public InputWindow(AppointInputOrder order,AppointTradeInfo info)
         {
             InitializeComponent();
-            ordersssin = ordersss;
+            inputOrder = order;
             infos = info;
-            getNum(ordersss.BuyOrSell, ordersss.CommodityID, ordersss.Price);
+            getNum(order.BuyOrSell, order.CommodityID, order.Price);
             // The handle must exist before the worker in Qty can Invoke back to the UI thread.
             // getNum has already queued that worker, so Qty polls in HandleCreated until this call
             // has run.
             this.CreateHandle();
             this.Text = Global.ToTraditionalChinese("摘牌数量");
             this.InputLabel.Text = Global.ToTraditionalChinese("请输入数量：");
-            if (ordersss.BuyOrSell == 1)
+            if (order.BuyOrSell == 1)
             {
                 //买
                 labMaxNum.ForeColor = Global.LightColor;
@@ -143,7 +143,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             // This runs after the label is set, so the TextChanged cap compares the prefilled
             // quantity with the new estimate. It runs even when the result was dropped as stale.
-            this.InputBox.Text = ordersssin.Number + "";
+            this.InputBox.Text = inputOrder.Number + "";
         }
         #endregion
 
@@ -166,13 +166,13 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 		{
             OrderRequestVO order = new OrderRequestVO();
             order.UserID = Global.UserID;
-            order.CustomerID = ordersssin.CustomerID;
+            order.CustomerID = inputOrder.CustomerID;
             order.MarketID = Global.MarketID;
 
             order.IsAnonymous = infos.IsAnonymous;
 
             // The order takes the side opposite to the offer.
-            if (ordersssin.BuyOrSell == 2)
+            if (inputOrder.BuyOrSell == 2)
             {
                 order.BuySell = 1;
             }
@@ -181,8 +181,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 order.BuySell = 2;
             }
 
-            order.CommodityID = GetCommodityID(ordersssin.CommodityID);
-            order.Price = ordersssin.Price;
+            order.CommodityID = GetCommodityID(inputOrder.CommodityID);
+            order.Price = inputOrder.Price;
             long quantity;
             // Text that does not parse leaves quantity at 0, which gives the "数量不能为零" message
             // below.
@@ -190,8 +190,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             order.Quantity = quantity;
 
             order.OperType = 2;
-            order.TargetOrderNO = ordersssin.TargetOrderNO;
-            order.TargetFirmID = ordersssin.TargetFirmID;
+            order.TargetOrderNO = inputOrder.TargetOrderNO;
+            order.TargetFirmID = inputOrder.TargetFirmID;
 
             if (order.BuySell == 1)
             {

@@ -29,7 +29,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 			InitializeComponent();
 			// The callback field is assigned, not added to, so only the most recently constructed
 			// panel receives investor query answers.
-			operationManager.selectInvestorInfo.invsetorCallBack = new SelectInvestorInfo.InvestorCallBack(FillInvestorInfo);
+			operationManager.selectInvestorInfo.investorCallBack = new SelectInvestorInfo.InvestorCallBack(FillInvestorInfo);
 			// Forces the window handle into existence at construction, so that Invoke can marshal
 			// calls from the query thread even before the panel is shown.
 			this.CreateHandle();

@@ -74,7 +74,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
             // The operation manager is a singleton, so only the most recently constructed Order
             // receives order lists and withdraw refreshes.
             operationManager.selectOrder.allOrderCallBack = new SelectOrder.AllOrderCallBack(this.FillAllOrder);
-            operationManager.revoKeOrder.drawOrderReferech = new RevokeOrder.DrawOrderReferech(this.DrawReferech);
+            operationManager.revokeOrder.drawOrderReferech = new RevokeOrder.DrawOrderReferech(this.DrawReferech);
             scrollBarH.callBack += new ScrollBarH.CallBack(CallBack);
 
             // Forces the window handle to exist now, because Invoke in FillAllOrder needs a handle
@@ -177,7 +177,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
         /// read-only. Other statuses that cannot be withdrawn are shown khaki, and the two
         /// withdrawable ones are shown white.
         /// </summary>
-        private void HjF3() {
+        private void ColorRowsByStatus() {
             for (int i = 0; i < dgAllOrder.Rows.Count; i++) {
                 string status = dgAllOrder.Rows[i].Cells["Status"].Value.ToString().Trim();
                 if (!status.Equals(Global.OrderStatusStrArr[1]) && !status.Equals(Global.OrderStatusStrArr[2])) {
@@ -300,7 +300,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
         /// changes.
         /// </summary>
         private void dgAllOrder_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e) {
-            HjF3();
+            ColorRowsByStatus();
         }
 
         /// <summary>
@@ -461,11 +461,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
                     // isOK is read after Dispose. The dialog result is kept in the object, not in
                     // the window.
                     if (messageForm.isOK) {
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                         this.DrawReferech();
                     }
                 } else {
-                    operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                    operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                     DrawReferech();
                 }
             } else {
@@ -588,7 +588,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
                             withDrawOrderRequestVO.UserID = Global.UserID;
                             withDrawOrderRequestVO.OrderNo = Tools.StrToLong((dgAllOrder.Rows[e.RowIndex].Cells["OrderNo"].Value).ToString().Trim());
                             withDrawOrderRequestVOList.Add(withDrawOrderRequestVO);
-                            operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                            operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                             this.DrawReferech();
                         }
                     } else {
@@ -596,7 +596,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl {
                         withDrawOrderRequestVO.UserID = Global.UserID;
                         withDrawOrderRequestVO.OrderNo = Tools.StrToLong((dgAllOrder.Rows[e.RowIndex].Cells["OrderNo"].Value).ToString().Trim());
                         withDrawOrderRequestVOList.Add(withDrawOrderRequestVO);
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                         this.DrawReferech();
                     }
                 } else {

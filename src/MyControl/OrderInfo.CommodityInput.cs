@@ -786,7 +786,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <summary>
         /// Switches the default price to 0 for the current side and clears the price box.
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void TsmNotLock_Click(object sender, EventArgs e)
         {
             if ((this.State == 0) || (this.State == 3))
             {
@@ -807,7 +807,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// Switches the default price to 1 for the current side. Buy takes the price from
         /// labOnePriceS and sell from labOnePriceB. Text that does not parse gives 0.
         /// </summary>
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void TsmOne_Click(object sender, EventArgs e)
         {
             if ((this.State == 0) || (this.State == 3))
             {

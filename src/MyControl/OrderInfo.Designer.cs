@@ -279,8 +279,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.cobComNameS.Leave += new System.EventHandler(this.cobComCodeB_Leave);
             this.cobComNameS.DropDown += new System.EventHandler(this.cobComCodeB_DropDown);
             this.radPrePayB.CheckedChanged += new System.EventHandler(this.radPrePay_CheckedChanged);
-            this.TsmNotLock.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
-            this.TsmOne.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.TsmNotLock.Click += new System.EventHandler(this.TsmNotLock_Click);
+            this.TsmOne.Click += new System.EventHandler(this.TsmOne_Click);
             foreach (ToolStripItem item in new ToolStripItem[] { TsmTwo, TsmThree, TsmFour, TsmFive, TsmUpStop })
                 item.Click += new System.EventHandler(this.TsmLockLevel_Click);
             foreach (ToolStripItem item in contextMenuStripLockS.Items)

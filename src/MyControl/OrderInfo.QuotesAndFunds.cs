@@ -246,11 +246,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// <summary>
         /// 通知主界面联动显示分时图
         /// </summary>
-        private void displayMinLine(string arg0, string commodityCode)
+        private void displayMinLine(string eventInfo, string commodityCode)
         {
             if (linkageCallBack != null)
             {
-                linkageCallBack(new InterFace.CommodityInfoEventArgs(commodityCode, arg0));
+                linkageCallBack(new InterFace.CommodityInfoEventArgs(commodityCode, eventInfo));
             }
         }
         #endregion
@@ -378,9 +378,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 qty = maxNum / index;
             }
-            else if (index > 7 && index - 8 < Global.list.Count)
+            else if (index > 7 && index - 8 < Global.CustomList.Count)
             {
-                string[] position = Global.list[index - 8].Split(' ');
+                string[] position = Global.CustomList[index - 8].Split(' ');
                 qty = maxNum * StrToDecimal(position[1]) / StrToDecimal(position[2]);
             }
             else
@@ -418,7 +418,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             foreach (ToolStripMenuItem item in ListItemS) contextMenuStripNumS.Items.Remove(item);
             ListItem.Clear();
             ListItemS.Clear();
-            foreach (string position in Global.list)
+            foreach (string position in Global.CustomList)
             {
                 string name = position.Split(' ')[0];
                 ListItem.Add(NewItem(contextMenuStripNum, name));

@@ -70,7 +70,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             operationManager.selectOrder.revokeCallBack = new SelectOrder.RevokeCallBack(this.FillRevokeInfo);
 
-            operationManager.revoKeOrder.showResultCallBack = new RevokeOrder.ShowResultCallBack(this.ShowResult);
+            operationManager.revokeOrder.showResultCallBack = new RevokeOrder.ShowResultCallBack(this.ShowResult);
 
             this.showResult = new ShowResults(this.ShowMessage);
 
@@ -165,7 +165,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
                 DataViewAddQueryF3Sum(tempdataview.Table.DefaultView);
 
-                // Binding raises DataBindingComplete, which recolours the rows through HjF3.
+                // Binding raises DataBindingComplete, which recolours the rows through ColorRowsByStatus.
                 this.dgDayOrder.DataSource = tempdataview.Table;
 
                 // Sorting after binding puts the highest OrderNo in row 0, which CancelLastBil
@@ -237,12 +237,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 newRow["AutoID"] = 1000000;
 
                 // This changes only the DataTable's column mapping. Hiding the column in the grid
-                // is done in HjF3.
+                // is done in ColorRowsByStatus.
                 dataView.Table.Columns["AutoID"].ColumnMapping = MappingType.Hidden;
             }
         }//private void DataViewAddQueryF3Sum(DataView dataView)
 
-        private void HjF3()
+        private void ColorRowsByStatus()
         {
             for (int p = 0; p < this.dgDayOrder.Rows.Count; p++)
             {
@@ -435,7 +435,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void dgDayOrder_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            HjF3();
+            ColorRowsByStatus();
         }
 
         public void CancelALL()
@@ -578,12 +578,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     messageForm.Dispose();
                     if (messageForm.isOK)
                     {
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                     }
                 }
                 else
                 {
-                    operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                    operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                 }
             }
             else
@@ -698,7 +698,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
                             // This sends a one-element list directly, bypassing WithDrawOrderDay,
                             // so ticked checkboxes are left as they are.
-                            operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                            operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                         }
                     }
                     else  //不需要确认的情况下可以撤单
@@ -708,7 +708,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                         withDrawOrderRequestVO.OrderNo = Tools.StrToLong(this.dgDayOrder.Rows[e.RowIndex].Cells["OrderNo"].Value.ToString().Trim());
                         withDrawOrderRequestVOList.Add(withDrawOrderRequestVO);
 
-                        operationManager.revoKeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
+                        operationManager.revokeOrder.WithDrawOrderLoad(withDrawOrderRequestVOList);
                     }
                 }
                 else

@@ -142,14 +142,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
                 dataView.Table.Columns["AutoID"].ColumnMapping = System.Data.MappingType.Hidden;
 
-                HjF4();
+                ColorTotalRow();
             }
         }
 
         /// <summary>
         /// 合计行变颜色带出数据
         /// </summary>
-        private void HjF4()
+        private void ColorTotalRow()
         {
             if (dgTrade.RowCount > 1 && dgTrade.Rows[dgTrade.RowCount - 1].Cells[1].Value.ToString().Trim() == Global.ToTraditionalChinese("合计"))
             {
@@ -205,7 +205,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void dgTrade_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            HjF4();
+            ColorTotalRow();
         }
 
         public void dgTrade_Scroll(object sender, ScrollEventArgs e)

@@ -203,7 +203,7 @@ namespace TradeClientApp.Tests
             int hidden = 0;
             EventHandler hide = delegate { hidden++; };
             fx.Form.LockFormEvent += hide;
-            Call(fx.Form, "toolStripMenuExit_Click", null, EventArgs.Empty);
+            Call(fx.Form, "toolStripMenuHide_Click", null, EventArgs.Empty);
             fx.Form.LockFormEvent -= hide;
             Assert.Equal(1, hidden);
             fx.Form.WindowState = FormWindowState.Normal;

@@ -496,7 +496,7 @@ namespace TradeClientApp.Tests
                 Get<TextBox>(add, "txtBig").Text = "10";
                 Get<Button>(add, "BtnSure").PerformClick();
                 Global.LoadCustomList();
-                Assert.Contains("三成 3 10", Global.list);
+                Assert.Contains("三成 3 10", Global.CustomList);
                 Call(oi, "LoadCustomItems");
 
                 fx.Select("Buy");
@@ -506,7 +506,7 @@ namespace TradeClientApp.Tests
                 Assert.True(WaitFor(() => max.Text.StartsWith("参考可买量")));
                 int maxNum = Get<int>(oi, "maxNumberL");
                 ContextMenuStrip menu = Get<ContextMenuStrip>(oi, "contextMenuStripNum");
-                ToolStripItem item = menu.Items[7 + Global.list.IndexOf("三成 3 10") + 1];
+                ToolStripItem item = menu.Items[7 + Global.CustomList.IndexOf("三成 3 10") + 1];
                 Assert.Equal("三成", item.Text);
                 Call(oi, "contextMenuStripNum_ItemClicked", menu, new ToolStripItemClickedEventArgs(item));
                 NumericUpDown num = Get<NumericUpDown>(oi, "NudNumB");

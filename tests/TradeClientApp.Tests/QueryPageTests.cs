@@ -237,7 +237,7 @@ namespace TradeClientApp.Tests
             Assert.Equal(before - 1000 * 9.0 * 1.001, Global.TradeLibrary.GetFirmFunds("8001").RealFunds, 6);
             long theirs = fx.Place("9001", "600001", 1, 9.0, 100).OrderNo;
             string result = null;
-            fx.Manager.revoKeOrder.showResultCallBack = r => result = r;
+            fx.Manager.revokeOrder.showResultCallBack = r => result = r;
             try
             {
                 ArrayList list = new ArrayList();
@@ -248,7 +248,7 @@ namespace TradeClientApp.Tests
                     vo.OrderNo = no;
                     list.Add(vo);
                 }
-                fx.Manager.revoKeOrder.WithDrawOrderLoad(list);
+                fx.Manager.revokeOrder.WithDrawOrderLoad(list);
             }
             finally
             {

@@ -18,7 +18,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
         public SelectTrade selectTrade = new SelectTrade();
         public SelectHolding selectHolding = new SelectHolding();
         public SelectInvestorInfo selectInvestorInfo = new SelectInvestorInfo();
-        public RevokeOrder revoKeOrder = new RevokeOrder();
+        public RevokeOrder revokeOrder = new RevokeOrder();
         public Select.SelectPreDelegate.SelectPreDelegate selectPreDelegate = new Select.SelectPreDelegate.SelectPreDelegate();
         /// <summary>
         /// 当前页面

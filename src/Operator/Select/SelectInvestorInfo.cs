@@ -12,7 +12,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
     {
         public delegate void InvestorCallBack(InvestorInfoResponseVO investorInfoResponseVO);
 
-        public InvestorCallBack invsetorCallBack;
+        public InvestorCallBack investorCallBack;
 
         public void InvestorInfoLoad()
         {
@@ -29,7 +29,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
                     WriteLog.WriteMsg("查询投资人信息错误：" + responseVO.RetMessage);
                     return;
                 }
-                if (invsetorCallBack != null) invsetorCallBack(responseVO);
+                if (investorCallBack != null) investorCallBack(responseVO);
             }
             catch (Exception err)
             {

@@ -794,7 +794,7 @@ namespace TradeClientApp.MyControl
             if (i != this.cobDefaultBuyCount.SelectedIndex)
             {
                 // cobDefaultBuyCount lists seven fixed items plus one entry per element of
-                // Global.list. The fixed ones are stored as their index. The quantity menus hold
+                // Global.CustomList. The fixed ones are stored as their index. The quantity menus hold
                 // 自定义 at index 7, so a custom entry is stored one index further on.
                 if (cobDefaultBuyCount.SelectedIndex == 0)
                     IniData.GetInstance().DefaultBuyCount = 0;
@@ -916,8 +916,8 @@ namespace TradeClientApp.MyControl
             // branch. In that case the lock time, start page, cancel confirmation, tab clearing,
             // double-click switch, unlock attempt limit, focus target and language are all left
             // unsaved. Settings handled above this line have already been written by then.
-            double aa = Tools.StrToDouble(txtSelFormAutoRrefren.Text.Trim());
-            if (aa < 1)
+            double refreshTime = Tools.StrToDouble(txtSelFormAutoRrefren.Text.Trim());
+            if (refreshTime < 1)
             {
                 System.Windows.Forms.MessageBox.Show(Global.ToTraditionalChinese("刷新时间不能为0，至少为1"), "提示",
                                                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1072,12 +1072,12 @@ namespace TradeClientApp.MyControl
             this.cobDefaultBuyCount.Items.Add("1/5");
             this.cobDefaultBuyCount.Items.Add("1/6");
             //遍历自定义下单项
-            for (int i = 0; i < Global.list.Count; i++)
+            for (int i = 0; i < Global.CustomList.Count; i++)
             {
-                string s = Global.list[i];
-                string mmm = s.Split(' ')[0];
+                string position = Global.CustomList[i];
+                string name = position.Split(' ')[0];
 
-                this.cobDefaultBuyCount.Items.Add(mmm);
+                this.cobDefaultBuyCount.Items.Add(name);
             }
             // A custom position is stored one index further on than it is listed here.
             this.cobDefaultBuyCount.SelectedIndex = IniData.GetInstance().DefaultBuyCount > 7 ? IniData.GetInstance().DefaultBuyCount - 1 : IniData.GetInstance().DefaultBuyCount;
@@ -1101,12 +1101,12 @@ namespace TradeClientApp.MyControl
             this.cobDefaultSellCount.Items.Add("1/5");
             this.cobDefaultSellCount.Items.Add("1/6");
             //遍历将自定义下单项添加到卖量数组中
-            for (int i = 0; i < Global.list.Count; i++)
+            for (int i = 0; i < Global.CustomList.Count; i++)
             {
-                string s = Global.list[i];
-                string mmm = s.Split(' ')[0];
+                string position = Global.CustomList[i];
+                string name = position.Split(' ')[0];
 
-                this.cobDefaultSellCount.Items.Add(mmm);
+                this.cobDefaultSellCount.Items.Add(name);
             }
             this.cobDefaultSellCount.SelectedIndex = IniData.GetInstance().DefaultSellCount > 7 ? IniData.GetInstance().DefaultSellCount - 1 : IniData.GetInstance().DefaultSellCount;
 
