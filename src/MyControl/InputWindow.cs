@@ -330,7 +330,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void InputBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.Handled = e.KeyChar < '0' || e.KeyChar > '9'; //只能输入数字
-            if (e.KeyChar == 8) //如果按了BackSpace键
+            if (e.KeyChar == (char)Keys.Back) //如果按了BackSpace键
             {
                 e.Handled = false; //把事件交给系统处理   
             }

@@ -596,7 +596,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // Handled = true drops the key. Only ASCII digits, full-width digits, backspace (8)
             // and '.' get through.
-            e.Handled = ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar < '０' || e.KeyChar > '９') && e.KeyChar != 8 && e.KeyChar != '.');
+            e.Handled = ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar < '０' || e.KeyChar > '９') && e.KeyChar != (char)Keys.Back && e.KeyChar != '.');
             if (e.KeyChar >= '０' && e.KeyChar <= '９')
             {
                 // Full-width digits are turned into ASCII so that NumericUpDown can parse them.
