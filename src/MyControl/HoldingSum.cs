@@ -349,9 +349,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             try
             {
-                bool isZheHe = dgTraderGather[0, e.RowIndex].Value.ToString().Trim() == Global.ToTraditionalChinese("合计") ? true : false;
+                bool isTotalRow = dgTraderGather[0, e.RowIndex].Value.ToString().Trim() == Global.ToTraditionalChinese("合计") ? true : false;
 
-                if (isZheHe)
+                if (isTotalRow)
                     return;
 
                 String strCommodityID = SetValue(e);

@@ -299,9 +299,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 if (mForm.isOK)
                 {
                     id = id.Remove(id.Length - 1);
-                    string[] idCloumn = id.Split('_');
+                    string[] ids = id.Split('_');
 
-                    result=Global.XmlPreDelegate.DeleteXmlRows("id", idCloumn);
+                    result=Global.XmlPreDelegate.DeleteXmlRows("id", ids);
 
                     if (result.Equals("true"))
                     {
